@@ -1,0 +1,15 @@
+using UnityEngine;
+
+public class Premoscavanje : MonoBehaviour 
+{
+	public Premoscavanje() {}
+
+	/// <summary>
+	/// Whenever this object is enabled, its first child is turned back on if it was inactive.
+	/// </summary>
+	void OnEnable()
+	{
+		if (!this.transform.GetChild (0).gameObject.activeInHierarchy)
+			this.transform.GetChild (0).gameObject.SetActive (true);
+	}
+}

@@ -1,0 +1,47 @@
+using UnityEngine;
+
+/// <summary>
+/// Sets volumes from saved settings, defaulting to 0.5, and plays a click when a listed button
+/// collider is tapped.
+/// </summary>
+public class SkriptaZaZvuke : MonoBehaviour
+{
+
+    public AudioSource pozadinska;
+    public AudioSource zvukzaklik;
+    public Transform[] Dugmici;
+    private int brojdugmica;
+
+
+    void Start() //Menjao sa awake
+    {
+        pozadinska.volume = PlayerPrefs.GetFloat("music", 0.5f);
+        pozadinska.Play();
+        zvukzaklik.volume = PlayerPrefs.GetFloat("effects", 0.5f);
+        // Cached once, so buttons added to the array later are not checked.
+        brojdugmica = Dugmici.Length;
+    }
+
+    void Update()
+    {
+        if (Input.GetMouseButtonDown(0))
+        {
+            RaycastHit hit;
+            Ray ray = Camera.main.ScreenPointToRay(Input.mousePosition);
+
+            // Only objects with colliders under the main camera count as buttons.
+            if (Physics.Raycast(ray, out hit))
+            {
+                for (int i = 0; i < brojdugmica; i++)
+                {
+                    if (hit.transform == Dugmici[i].transform)
+                    {
+                        zvukzaklik.Play();
+                    }
+                }
+
+
+            }
+        }
+    }
+}
