@@ -99,7 +99,7 @@ namespace UnityEngine
 
 	public static class Physics
 	{
-		static readonly HashSet<Tuple<Collider, Collider>> dodiri = new HashSet<Tuple<Collider, Collider>>();
+		internal static readonly HashSet<Tuple<Collider, Collider>> dodiri = new HashSet<Tuple<Collider, Collider>>();
 
 		public static bool Raycast(Ray ray, out RaycastHit hitInfo) { return Raycast(ray, out hitInfo, float.PositiveInfinity); }
 

@@ -33,6 +33,7 @@ namespace UnityEngine
 			ZaUnistenje.Clear();
 			sceneBuilders.Clear();
 			PlayerPrefs.podaci.Clear();
+			Physics.dodiri.Clear();
 			Ucitavanje = 0;
 			sledecaScena = -1;
 			QuitRequested = false;
@@ -143,7 +144,18 @@ namespace UnityEngine
 				MethodBase m = okvir.GetMethod();
 				if (m != null && m.DeclaringType != null && m.DeclaringType.Assembly != typeof(Engine).Assembly) { gde = m; break; }
 			}
-			string mesto = gde == null ? "" : " (at " + (gde.DeclaringType == null ? "" : gde.DeclaringType.Name + ".") + gde.Name + ")";
+			string mesto = "";
+			if (gde != null && gde.DeclaringType != null)
+			{
+				Type tip = gde.DeclaringType;
+				string metoda = gde.Name;
+				if (tip.Name.StartsWith("<") && tip.DeclaringType != null)
+				{
+					metoda = tip.Name.Substring(1, tip.Name.IndexOf('>') - 1);
+					tip = tip.DeclaringType;
+				}
+				mesto = " (at " + tip.Name + "." + metoda + ")";
+			}
 			Ispis("exception: " + e.GetType().Name + ": " + e.Message + mesto);
 		}
 
@@ -261,14 +273,18 @@ namespace UnityEngine
 	{
 		const BindingFlags Sve = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic;
 
+		static readonly Dictionary<Tuple<Type, string>, MethodInfo> nadjene = new Dictionary<Tuple<Type, string>, MethodInfo>();
+
 		internal static MethodInfo Nadji(Type tip, string ime)
 		{
-			for (Type t = tip; t != null && t != typeof(MonoBehaviour); t = t.BaseType)
-			{
-				MethodInfo[] metode = t.GetMethods(Sve | BindingFlags.DeclaredOnly).Where(m => m.Name == ime && m.GetParameters().Length <= 1).ToArray();
-				if (metode.Length > 0) return metode.OrderBy(m => m.GetParameters().Length).Last();
-			}
-			return null;
+			MethodInfo nadjena;
+			var kljuc = Tuple.Create(tip, ime);
+			if (nadjene.TryGetValue(kljuc, out nadjena)) return nadjena;
+			for (Type t = tip; t != null && t != typeof(MonoBehaviour) && nadjena == null; t = t.BaseType)
+				nadjena = t.GetMethods(Sve | BindingFlags.DeclaredOnly).Where(m => m.Name == ime && m.GetParameters().Length <= 1)
+					.OrderBy(m => m.GetParameters().Length).LastOrDefault();
+			nadjene[kljuc] = nadjena;
+			return nadjena;
 		}
 
 		static object Pozovi(MonoBehaviour mb, MethodInfo metoda, object vrednost)
@@ -374,12 +390,12 @@ namespace UnityEngine
 			}
 			Coroutine k = new Coroutine { rutina = rutina, ime = ime };
 			korutine.Add(k);
-			Korak(k, true);
+			Korak(k);
 			return k;
 		}
 
 		/// <summary>Runs the routine up to its next yield; yield null waits a frame, WaitForSeconds waits on the scaled clock.</summary>
-		void Korak(Coroutine k, bool odmah)
+		void Korak(Coroutine k)
 		{
 			k.frejm = Engine.FrameCount;
 			bool dalje;
@@ -401,7 +417,7 @@ namespace UnityEngine
 				if (k.gotova) { korutine.Remove(k); continue; }
 				if (k.frejm == Engine.FrameCount || Time.time < k.nastavi) continue;
 				if (!gameObject.activeInHierarchy) return;
-				Korak(k, false);
+				Korak(k);
 			}
 		}
 	}

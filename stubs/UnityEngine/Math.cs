@@ -12,7 +12,7 @@ namespace UnityEngine
 		public static implicit operator Vector3(Vector2 v) { return new Vector3(v.x, v.y, 0f); }
 		public static implicit operator Vector2(Vector3 v) { return new Vector2(v.x, v.y); }
 
-		public override string ToString() { return "(" + x.ToString("0.00") + ", " + y.ToString("0.00") + ")"; }
+		public override string ToString() { return "(" + Mathf.Zapis(x) + ", " + Mathf.Zapis(y) + ")"; }
 	}
 
 	public struct Vector3
@@ -55,7 +55,7 @@ namespace UnityEngine
 			return current + razlika / duzina * maxDistanceDelta;
 		}
 
-		public override string ToString() { return "(" + x.ToString("0.00") + ", " + y.ToString("0.00") + ", " + z.ToString("0.00") + ")"; }
+		public override string ToString() { return "(" + Mathf.Zapis(x) + ", " + Mathf.Zapis(y) + ", " + Mathf.Zapis(z) + ")"; }
 	}
 
 	public struct Quaternion
@@ -131,7 +131,7 @@ namespace UnityEngine
 		public Color(float r, float g, float b) { this.r = r; this.g = g; this.b = b; this.a = 1f; }
 		public Color(float r, float g, float b, float a) { this.r = r; this.g = g; this.b = b; this.a = a; }
 
-		public override string ToString() { return "RGBA(" + r.ToString("0.00") + ", " + g.ToString("0.00") + ", " + b.ToString("0.00") + ", " + a.ToString("0.00") + ")"; }
+		public override string ToString() { return "RGBA(" + Mathf.Zapis(r) + ", " + Mathf.Zapis(g) + ", " + Mathf.Zapis(b) + ", " + Mathf.Zapis(a) + ")"; }
 	}
 
 	public static class Mathf
@@ -141,6 +141,8 @@ namespace UnityEngine
 		public static float Round(float f) { return (float)Math.Round(f, MidpointRounding.ToEven); }
 		public static float Abs(float f) { return Math.Abs(f); }
 		public static float Sign(float f) { return f >= 0f ? 1f : -1f; }
+
+		internal static string Zapis(float f) { return (Math.Abs(f) < 0.005f ? 0f : f).ToString("0.00", System.Globalization.CultureInfo.InvariantCulture); }
 	}
 
 	public static class Random
