@@ -354,6 +354,7 @@ public class Glavna : MonoBehaviour
 			naStrelice = false;
 		}
 		PozoviFunkcijuZaPauzu = true;
+		nijepauza = true;
 		
 		// ZVUCI
 		HolderZaZvuke.SendMessage("PustiGlavnaTema");

@@ -49,6 +49,7 @@ public class HeaderSkripta : MonoBehaviour {
                     // Must return to 1 before closing the menu, otherwise the round stays frozen
                     // after resume.
                     Time.timeScale = 1;
+                    Glavna.nijepauza = true;
                     pauseMenu.SetActive(false);
                    
                 }

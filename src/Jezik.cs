@@ -12,11 +12,11 @@ public class Jezik : MonoBehaviour {
 	// Use this for initialization
 	void Start () {
 		
-		// izdruge2 is a one-time flag. When it is set, the saved language is reapplied, and it is
-		// always cleared here.
+		// izdruge2 is a one-time flag. When it is set, the saved language (English when none is
+		// saved) is reapplied, and it is always cleared here.
 		if (PlayerPrefs.GetInt ("izdruge2") == 1) {
 
-			PromeniJezik (PlayerPrefs.GetString ("jezik"));
+			PromeniJezik (PlayerPrefs.GetString ("jezik", "local_en"));
 
 			PlayerPrefs.SetInt ("izdruge2", 0);
 
@@ -36,6 +36,11 @@ public class Jezik : MonoBehaviour {
 
 	public void UkljuciZvuk(string s)
 	{
+		pozadinska.volume=1f; 
+		PlayerPrefs.SetInt("music",1);
+
+		zvukzaklik.volume=1f; 
+		PlayerPrefs.SetInt("zvuk",1);
 	}
 
 	public void IskljuciZvuk(string s)

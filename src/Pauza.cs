@@ -60,6 +60,7 @@ public class Pauza : MonoBehaviour {
 		// Escape is ignored while the quit dialog is open so it does not resume under the dialog.
 		if(Input.GetKeyDown(KeyCode.Escape) && !HolderQuit.activeSelf){
 			Time.timeScale = 1;
+			Glavna.nijepauza = true;
 			gameObject.SetActive(false);
 		}
 	}

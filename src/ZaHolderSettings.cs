@@ -66,6 +66,7 @@ public class ZaHolderSettings : MonoBehaviour
 				Vector3 curPosition = Camera.main.ScreenToWorldPoint(curScreenPoint) + offset;
 				
 				KrugSoundSlider.transform.position = curPosition;
+				podesiJacinuZvuka();
 				
 				// Keeps the knob on the track between x = -0.016 and 8.34. The lower test is at
 				// -0.0172828, so x between that and -0.016 is left as is.
@@ -88,6 +89,7 @@ public class ZaHolderSettings : MonoBehaviour
 				Vector3 curPosition = Camera.main.ScreenToWorldPoint(curScreenPoint) + offset;
 				
 				KrugeffectsSlider.transform.position = curPosition;
+				podesiJacinuEfekta();
 				
 				if(KrugeffectsSlider.transform.position.x < -0.0172828f)
 				{

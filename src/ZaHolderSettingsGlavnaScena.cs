@@ -65,6 +65,7 @@ public class ZaHolderSettingsGlavnaScena : MonoBehaviour
 				Vector3 curPosition = Camera.main.ScreenToWorldPoint(curScreenPoint) + offset;
 				
 				KrugSoundSlider.transform.position = curPosition;
+				podesiJacinuZvuka();
 				
 				// Limits x to the range -0.016 to 8.34. Values between -0.0172828 and -0.016 pass
 				// through unchanged.
@@ -87,6 +88,7 @@ public class ZaHolderSettingsGlavnaScena : MonoBehaviour
 				Vector3 curPosition = Camera.main.ScreenToWorldPoint(curScreenPoint) + offset;
 				
 				KrugeffectsSlider.transform.position = curPosition;
+				podesiJacinuEfekta();
 				
 				if(KrugeffectsSlider.transform.position.x < -0.0172828f)
 				{
