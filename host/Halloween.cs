@@ -216,6 +216,8 @@ namespace Domacin
 			GameObject[] pSt = stvorenja.Select(Padajuci).ToArray();
 			GameObject[] pSp = specijalke.Select(Padajuci).ToArray();
 			pSt[1].AddComponent<Vestica>();
+			// The sweets' picture turns on "Pocni" and stops on the "Prekini" the candle sends it.
+			foreach (GameObject p in pSl) p.transform.GetChild(0).GetChild(0).gameObject.AddComponent<OkreciSe>();
 			foreach (GameObject p in pSl.Concat(pSt).Concat(pSp)) Scena.Prefab(p);
 			Transform[] hSl = slatkisi.Select(i => O("Holder" + i).transform).ToArray();
 			Transform[] hSt = stvorenja.Select(i => O("Holder" + i).transform).ToArray();
