@@ -146,15 +146,18 @@ namespace Testovi
 		}
 
 		[Fact]
-		public void StvorenjeOduzimaZivotADuhObrceKontrolePetSekundi()
+		public void BliskiPromasajDajePoeneStvorenjeOduzimaZivotADuhObrceKontrole()
 		{
 			var igra = Pokreni("halloween", UIgru);
+			Assert.True(Igraj(igra, 20f, ime => ime == "01DjavoPref" || ime == "03FrenkiPref", () => Aktivan("HolderNearMiss"), 3.3f));
+			Assert.StartsWith("+", Tekst("brojPoenaNearMiss"));
+			Assert.Equal("5", Tekst("brojzivotatext"));
 			Assert.True(Igraj(igra, 20f, ime => ime == "01DjavoPref" || ime == "03FrenkiPref", () => Tekst("brojzivotatext") == "4"));
 			Assert.True(Igraj(igra, 30f, ime => ime == "04DuhPref", () => Aktivan("Efekat_duh")));
 			float x = X("korpa");
 			igra.Izvrsi("tilt " + (x > 0 ? "0.3" : "-0.3") + "\nwait 0.2");
 			Assert.True(x > 0 ? X("korpa") < x - 2f : X("korpa") > x + 2f);
-			igra.Izvrsi("tilt 0\nwait 5");
+			Igraj(igra, 5f, ime => false, () => false);
 			Assert.False(Aktivan("Efekat_duh"));
 			BezIzuzetaka(igra);
 		}
