@@ -126,7 +126,6 @@ namespace Domacin
 			GameObject jezikGo = O("Jezik");
 			Jezik jezik = jezikGo.AddComponent<Jezik>();
 			GameObject parser = O("Parser", jezikGo, 0f, 0f, 0f, false);
-			jezik.Parser = parser;
 			UiDugme("DugmeEngleski", jezikGo, () => jezik.PromeniJezik("local_en"));
 			UiDugme("DugmeZvukUkljuci", jezikGo, () => jezik.UkljuciZvuk(""));
 			UiDugme("DugmeZvukIskljuci", jezikGo, () => jezik.IskljuciZvuk(""));
@@ -142,15 +141,11 @@ namespace Domacin
 			Scena.Popuni(s);
 			HowToSkripta h = kakoSeIgra.AddComponent<HowToSkripta>();
 			h.DugmeMoreApps = N("MoreApps").transform;
-			h.PrviEkran = prvi;
 			h.pozadina = kakoSeIgra;
 			h.moreappsIspred = h.moreappsIza = Tk("tekstMoreApps");
 			Scena.Popuni(h);
-			izbor.AddComponent<ChooseMode>().PrviEkran = prvi;
-			Scena.Popuni(izbor.GetComponent<ChooseMode>());
-			PlayModeSkripta pm = izbor.AddComponent<PlayModeSkripta>();
-			pm.PrviEkran = prvi;
-			Scena.Popuni(pm);
+			Skripta<ChooseMode>(izbor);
+			Skripta<PlayModeSkripta>(izbor);
 
 			skriptaZaGoogle g = kamera.AddComponent<skriptaZaGoogle>();
 			g.holder = dijalog;
@@ -273,7 +268,7 @@ namespace Domacin
 			GameObject interfejs = O("Interfejs");
 			Scena.Dugme("StrelicaLevo", interfejs, -10f, -5f);
 			Scena.Dugme("StrelicaDesno", interfejs, 10f, -5f);
-			Scena.Popuni(interfejs.AddComponent<StreliceLevoDesno>());
+			Skripta<StreliceLevoDesno>(interfejs);
 
 			// Header with the pause button, lives and score; the pause menu, quit dialog and in-game settings.
 			GameObject header = O("HolderHeader");
@@ -311,7 +306,7 @@ namespace Domacin
 			// Decorations: lightning, the cat on the wall, a spinning moon.
 			GameObject svetlo = O("SvetloZaMunju", O("Munja"), 0f, 0f, 0f, false);
 			Scena.Klipovi(svetlo, "Munja", 0.5f);
-			Scena.Popuni(N("Munja").AddComponent<MunjaSkripta>());
+			Skripta<MunjaSkripta>(N("Munja"));
 			GameObject macka = O("MackaNaZidu", null, 12f, 6f);
 			O("Oci", macka);
 			O("Zmuri", macka, 0f, 0f, 0f, false);
@@ -328,7 +323,7 @@ namespace Domacin
 			hs.brojZivota = Tk("brojzivotatext");
 			hs.brojPoena = Tk("pozitivnipoenitext");
 			Scena.Popuni(hs);
-			Scena.Popuni(pauzaMeni.AddComponent<Pauza>());
+			Skripta<Pauza>(pauzaMeni);
 			izlaz.AddComponent<SkriptaQuit>().HolderPauza = pauzaMeni;
 			Scena.Popuni(izlaz.GetComponent<SkriptaQuit>());
 			ZaHolderSettingsGlavnaScena zs = podesavanja.AddComponent<ZaHolderSettingsGlavnaScena>();
@@ -343,16 +338,14 @@ namespace Domacin
 			sk.googleDijalog = dijalog;
 			sk.tekstoviZaHighscore = new[] { Tk("HighScore"), Tk("HighScoreIza") };
 			Scena.Popuni(sk);
-			Scena.Popuni(kraj.AddComponent<chsScript>());
+			Skripta<chsScript>(kraj);
 
 			Glavna glavna = glavnaGo.AddComponent<Glavna>();
 			glavna.HolderiZaSlatkise = hSl;
 			glavna.HolderiZaStvorenja = hSt;
 			glavna.HolderiZaSpecijalke = hSp;
-			glavna.HolderZaPauzu = pauzaMeni;
 			glavna.dugmeZaPauzu = N("pauza").transform;
 			glavna.oznakeZaKombo = oznake;
-			glavna.TempTekstZaUmroJe = N("TempTekstZaUmroJe").GetComponent<TextMesh>();
 			Scena.Popuni(glavna);
 			GamePlay gp = glavnaGo.AddComponent<GamePlay>();
 			gp.HolderiZaSlatkise = hSl;
