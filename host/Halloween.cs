@@ -113,7 +113,7 @@ namespace Domacin
 			O("PozadinaIII", izbor, 0f, 0f, 0f, false);
 
 			// The sign-in dialog the camera's script opens.
-			GameObject dijalog = O("GoogleDijalog", null, 0f, 0f, 0f, false);
+			GameObject dijalog = O("holder", null, 0f, 0f, 0f, false);
 			Dugmici(dijalog, "googleZnakDialog", "xcolider");
 			Tekstovi(dijalog, "tekstSignIn");
 
@@ -147,9 +147,7 @@ namespace Domacin
 			Skripta<ChooseMode>(izbor);
 			Skripta<PlayModeSkripta>(izbor);
 
-			skriptaZaGoogle g = kamera.AddComponent<skriptaZaGoogle>();
-			g.holder = dijalog;
-			Scena.Popuni(g);
+			Skripta<skriptaZaGoogle>(kamera);
 
 			SkriptaZaZvukeGlavna zg = zvuci.AddComponent<SkriptaZaZvukeGlavna>();
 			zg.DugmeMuzika = N("DugmeMusic").transform;

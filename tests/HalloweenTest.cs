@@ -23,7 +23,7 @@ namespace Testovi
 			igra.Izvrsi("key Escape\nclick DugmeHowTo");
 			Assert.True(Aktivan("HowToHolder") && !Aktivan("PrviEkran"));
 			igra.Izvrsi("click ugasiX\nclick DugmeLeaderBoard");
-			Assert.True(Aktivan("GoogleDijalog") && !Aktivan("googleZnak"));
+			Assert.True(Aktivan("holder") && !Aktivan("googleZnak"));
 			igra.Izvrsi("click xcolider\nsend Komunikacija UlogovaoSeNaGoogle x\nclick DugmeLeaderBoard\nclick MoreApps\nclick DugmeSettings");
 			Assert.Contains("android: com.unity3d.player.UnityPlayer.currentActivity.PrikaziLeaderbord(7)", igra.Izlaz);
 			Assert.Contains("android: com.unity3d.player.UnityPlayer.currentActivity.MoreApps()", igra.Izlaz);
@@ -106,13 +106,13 @@ namespace Testovi
 		}
 
 		[Fact]
-		public void PrijavaRangListaPrivatnostIBanerZovuAndroid()
+		public void PrijavaRangListaPrivatnostIBanerZovuMost()
 		{
 			var igra = Pokreni("halloween", "wait 0.1\nclick googleZnak\nclick DugmePrivacy\nclick DugmeLeaderBoard\nclick googleZnakDialog\nsend Komunikacija UlogovaoSeNaGoogle x");
 			string a = "android: com.unity3d.player.UnityPlayer.currentActivity.";
 			Assert.Equal(2, igra.Izlaz.Count(l => l == a + "LogujSeNaGoogle()"));
 			Assert.Contains(a + "GoToPrivacy()", igra.Izlaz);
-			Assert.False(Aktivan("googleZnak") || Aktivan("GoogleDijalog"));
+			Assert.False(Aktivan("googleZnak") || Aktivan("holder"));
 			Assert.Equal(1, PlayerPrefs.GetInt("logovannagoogle"));
 			igra.Izvrsi(UIgru + "click pauza");
 			Assert.Equal("android: com.googlovbaner.plugin.playads.showAd()", igra.Izlaz.Last());
