@@ -76,9 +76,9 @@ namespace Testovi
 			Assert.True(GameObject.Find("StrelicaMode").transform.FindChild("aktivno").gameObject.activeSelf);
 			igra.Izvrsi("click ugasi\n" + UIgru);
 			Assert.True(Aktivan("StrelicaLevo") && Aktivan("StrelicaDesno"));
-			float x = GameObject.Find("korpa").transform.position.x;
+			float x = X("korpa");
 			igra.Izvrsi("touch StrelicaDesno 0.5");
-			Assert.True(GameObject.Find("korpa").transform.position.x > x + 3f);
+			Assert.True(X("korpa") > x + 3f);
 			igra.Izvrsi("click pauza\nclick DugmeHome\nclick DugmeSettings\nclick TiltMode");
 			Assert.Equal(0, PlayerPrefs.GetInt("nastrelice"));
 			BezIzuzetaka(igra);
@@ -95,8 +95,7 @@ namespace Testovi
 			igra.Izvrsi("click DugmeHowTo");
 			Assert.Equal("GOOD", Tekst("tekstGood"));
 			Assert.Equal("Catch the sweets,\ndodge the creatures\nand keep your lives!", Tekst("tekstOpis"));
-			igra.Izvrsi("click ugasiX");
-			igra.Izvrsi("click DugmeZvukIskljuci");
+			igra.Izvrsi("click ugasiX\nclick DugmeZvukIskljuci");
 			Assert.Equal(0f, GameObject.Find("pozadinska").GetComponent<AudioSource>().volume);
 			Assert.Equal(0, PlayerPrefs.GetInt("zvuk"));
 			igra.Izvrsi("click DugmeZvukUkljuci");
@@ -235,12 +234,12 @@ namespace Testovi
 			float mesec = GameObject.Find("Mesec").transform.eulerAngles.y;
 			Animation korpa = GameObject.Find("korpa").GetComponent<Animation>();
 			bool trepnula = false, mahala = false, leti = false, macka = false, munja = false, grom = false, kombo = false, skrivenKombo = false, efekat = false, unisten = false;
-			Transform vestica = null;
+			Transform aktivna = GameObject.Find("HolderZaAktivnaStvorenja").transform, vestica = null;
 			float vx = 0f;
 			Igraj(igra, 32f, ime => !Stvorenje(ime), () =>
 			{
-				if (vestica != null && vestica.parent.name == "HolderZaAktivnaStvorenja") leti |= vestica.position.x != vx;
-				vestica = GameObject.Find("02VesticaPref(Clone)")?.transform;
+				if (vestica != null && vestica.parent == aktivna) leti |= vestica.position.x != vx;
+				vestica = Enumerable.Range(0, aktivna.childCount).Select(aktivna.GetChild).FirstOrDefault(d => d.name == "02VesticaPref(Clone)");
 				vx = vestica == null ? 0f : vestica.position.x;
 				trepnula |= korpa["TrepTrep"].enabled;
 				mahala |= korpa["Mahanje"].enabled;
