@@ -76,6 +76,8 @@ public class Generate : MonoBehaviour {
 		}
 
 		poeni.text = "0";
+		highskor = PlayerPrefs.GetInt ("high" + nivo);
+		highscore.text = highskor.ToString ();
 
 		//-------------------------------------------------
 		int nOduz = PlayerPrefs.GetInt ("oduzimanje");

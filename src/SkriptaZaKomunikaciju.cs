@@ -18,7 +18,7 @@ public class SkriptaZaKomunikaciju : MonoBehaviour
 
 	void UlogovaoSeNaFacebook(string s)
 	{
-		PlayerPrefs.SetInt ("logovanNaFace", 1);
+		PlayerPrefs.SetInt ("facebook", 1);
 	}
 
 	void UlogovaoSeNaGoogle(string s)
