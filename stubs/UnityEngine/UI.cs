@@ -18,17 +18,21 @@ namespace UnityEngine.Events
 
 namespace UnityEngine.UI
 {
-	/// <summary>onClick runs when the pointer is released over the button's collider.</summary>
+	/// <summary>onClick runs when the pointer is released over the button's collider that it was pressed on.</summary>
 	public class Button : MonoBehaviour
 	{
 		public class ButtonClickedEvent : Events.UnityEvent { }
 		public ButtonClickedEvent onClick = new ButtonClickedEvent();
+		static GameObject pritisnut;
 
 		internal static void ObradiKlik()
 		{
 			RaycastHit pogodak;
-			if (!Input.GetMouseButtonUp(0) || Camera.main == null) return;
-			if (!Physics.Raycast(Camera.main.ScreenPointToRay(Input.mousePosition), out pogodak)) return;
+			if (Camera.main == null) return;
+			if (Input.GetMouseButtonDown(0))
+				pritisnut = Physics.Raycast(Camera.main.ScreenPointToRay(Input.mousePosition), out pogodak) ? pogodak.collider.gameObject : null;
+			if (!Input.GetMouseButtonUp(0)) return;
+			if (!Physics.Raycast(Camera.main.ScreenPointToRay(Input.mousePosition), out pogodak) || pogodak.collider.gameObject != pritisnut) return;
 			foreach (Button b in pogodak.collider.gameObject.komponente.OfType<Button>().ToArray())
 				if (b.enabled)
 				{
