@@ -119,12 +119,13 @@ namespace Testovi
 		public void ZombiKojiStigneDoIgracaNapadaVibriraIPosleSekundIPoIzgubljeno()
 		{
 			Igra igra = Nivo1();
-			igra.Izvrsi("wait 46");
+			igra.Izvrsi("wait 46.6");
 			Assert.DoesNotContain("vibrate", igra.Izlaz);
-			igra.Izvrsi("wait 1");
+			igra.Izvrsi("wait 0.15");
 			Assert.Single(igra.Izlaz, "vibrate");
+			igra.Izvrsi("wait 1.4");
 			Assert.False(Vidi("YouLost"));
-			igra.Izvrsi("wait 1.5");
+			igra.Izvrsi("wait 0.1");
 			Assert.True(Vidi("YouLost"));
 			Assert.Equal(0f, Time.timeScale);
 
