@@ -137,6 +137,7 @@ namespace Testovi
 			Assert.Single(igra.Izlaz, "vibrate");
 			igra.Izvrsi("click DugmeMenu\nwait 0.1");
 			Assert.True(Vidi("PrviEkran"));
+			Assert.DoesNotContain(igra.Izlaz, l => l.Contains("GoToPrivacy"));
 			Assert.Equal(1f, Time.timeScale);
 			Pomocno.BezIzuzetaka(igra);
 		}
