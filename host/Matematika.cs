@@ -24,7 +24,7 @@ namespace Domacin
 			Scena.Dugme("googleZnakDialog", holder);
 			Scena.Dugme("xcolider", holder);
 
-			// Settings: the sound toggles with their crosses, the knobs, and the language button.
+			// Settings: the sound toggles with their crosses, the knobs, and the button that chooses a language.
 			GameObject settings = Scena.Objekat("Settings", null, 0f, 0f, 0f, false);
 			Scena.Objekat("KruzicZaSound", settings, 4.1f, 1.17f, 0f, false);
 			Scena.Objekat("KruzicZaEffects", settings, 4.1f, -2.6f, 0f, false);
@@ -138,6 +138,7 @@ namespace Domacin
 			zombiji.pozicija = 11f;
 			zombiji.razlikapozicija = 2.5f;
 			Scena.Popuni(zombiji);
+			// The test spawner stays off: it would add a zombie outside the wave's array, one no hit can reach.
 			TestSkripta proba = talas.AddComponent<TestSkripta>();
 			proba.enabled = false;
 			Scena.Popuni(proba);
@@ -162,9 +163,9 @@ namespace Domacin
 			// Pause and the quit dialog.
 			GameObject pauzaGo = Scena.Objekat("HolderPauza", null, 0f, 0f, 0f, false);
 			Pauza pauza = pauzaGo.AddComponent<Pauza>();
-			Scena.Objekat("HolderQuit", null, 0f, 0f, 0f, false).AddComponent<SkriptaQuit>();
+			SkriptaQuit izlaz = Scena.Objekat("HolderQuit", null, 0f, 0f, 0f, false).AddComponent<SkriptaQuit>();
 			Scena.Popuni(pauza);
-			Scena.Popuni(Scena.Nadji("HolderQuit").GetComponent<SkriptaQuit>());
+			Scena.Popuni(izlaz);
 			Scena.Popuni(igra);
 
 			// Sounds: music, clicks on the answers, and the stars' sounds muted with the effects.
