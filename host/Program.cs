@@ -221,8 +221,8 @@ namespace Domacin
 			if (zvuk != null) red += " volume=" + zvuk.volume.ToString("0.00", CultureInfo.InvariantCulture) + (zvuk.isPlaying ? " playing" : "");
 			Engine.Output(red);
 			var deca = Enumerable.Range(0, t.childCount).Select(t.GetChild).Where(d => d.gameObject.activeSelf).ToList();
-			foreach (Transform d in deca.Take(deca.Count > 8 ? 3 : deca.Count)) Prikazi(d, dubina + 1);
-			if (deca.Count > 8) Engine.Output(new string(' ', 4 + dubina * 2) + "(+" + (deca.Count - 3) + " more)");
+			foreach (Transform d in deca.Take(deca.Count > 8 ? 1 : deca.Count)) Prikazi(d, dubina + 1);
+			if (deca.Count > 8) Engine.Output(new string(' ', 4 + dubina * 2) + "(+" + (deca.Count - 1) + " more)");
 		}
 	}
 }
