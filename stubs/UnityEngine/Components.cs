@@ -159,8 +159,6 @@ namespace UnityEngine
 		}
 	}
 
-	public enum WrapMode { Once = 1, Loop = 2 }
-
 	public struct Keyframe
 	{
 		public float time, value;
@@ -190,7 +188,6 @@ namespace UnityEngine
 	public class AnimationClip : Object
 	{
 		public float length;
-		public WrapMode wrapMode = WrapMode.Once;
 		internal readonly List<Tuple<string, string, AnimationCurve>> krive = new List<Tuple<string, string, AnimationCurve>>();
 
 		/// <summary>Animates a transform's localPosition.x, .y or .z on the child at relativePath ("" is the object itself).</summary>
@@ -208,7 +205,6 @@ namespace UnityEngine
 		public int layer;
 		public float time;
 		public bool enabled;
-		public float length { get { return clip.length; } }
 	}
 
 	/// <summary>Plays named clips on the engine's clock at each state's speed; Play stops the other clips of its layer.</summary>
@@ -224,8 +220,6 @@ namespace UnityEngine
 		}
 
 		public AnimationState this[string name] { get { return stanja.FirstOrDefault(s => s.name == name); } }
-
-		public bool isPlaying { get { return stanja.Any(s => s.enabled); } }
 
 		public bool Play() { return clip != null && Play(stanja.First(s => s.clip == clip).name); }
 
@@ -257,9 +251,8 @@ namespace UnityEngine
 				{
 					if (!s.enabled) continue;
 					s.time += Time.deltaTime * s.speed;
-					bool kraj = s.clip.wrapMode != WrapMode.Loop && s.time >= s.clip.length;
-					float t = kraj ? s.clip.length : s.clip.length > 0f ? s.time % s.clip.length : 0f;
-					a.Uzorak(s.clip, t);
+					bool kraj = s.time >= s.clip.length;
+					a.Uzorak(s.clip, kraj ? s.clip.length : s.time);
 					if (kraj) { s.enabled = false; s.time = 0f; }
 				}
 			}
@@ -334,8 +327,7 @@ namespace UnityEngine
 
 	public class Texture2D : Texture
 	{
-		public int width, height;
-		public Texture2D(int width, int height) { this.width = width; this.height = height; }
+		public Texture2D(int width, int height) { }
 	}
 
 	public class Material : Object

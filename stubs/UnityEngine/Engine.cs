@@ -20,8 +20,7 @@ namespace UnityEngine
 		internal static int Ucitavanje;
 		internal static int sledecaScena = -1;
 		static readonly Dictionary<int, Action> sceneBuilders = new Dictionary<int, Action>();
-		public static bool QuitRequested { get; internal set; }
-		public static int FrameCount { get; private set; }
+		internal static int FrameCount { get; private set; }
 
 		internal static void Ispis(string tekst) { Output(tekst); }
 
@@ -36,7 +35,6 @@ namespace UnityEngine
 			Physics.dodiri.Clear();
 			Ucitavanje = 0;
 			sledecaScena = -1;
-			QuitRequested = false;
 			FrameCount = 0;
 			Time.time = 0f;
 			Time.deltaTime = 0f;
@@ -429,12 +427,11 @@ namespace UnityEngine
 		public static float timeScale = 1f;
 	}
 
-	public enum KeyCode { None, Escape, A, D, Space, Return, LeftArrow, RightArrow }
+	public enum KeyCode { None, Escape, A, D }
 	public enum TouchPhase { Began, Moved, Stationary, Ended, Canceled }
 
 	public struct Touch
 	{
-		public int fingerId;
 		public Vector2 position;
 		public TouchPhase phase;
 	}
@@ -508,7 +505,6 @@ namespace UnityEngine
 
 		public static void Quit()
 		{
-			Engine.QuitRequested = true;
 			Engine.Ispis("quit");
 		}
 	}
@@ -531,21 +527,19 @@ namespace UnityEngine
 		public static float GetFloat(string key, float defaultValue = 0f) { return Procitaj(key, defaultValue); }
 		public static string GetString(string key, string defaultValue = "") { return Procitaj(key, defaultValue); }
 		public static bool HasKey(string key) { return podaci.ContainsKey(key); }
-		public static void DeleteAll() { podaci.Clear(); }
 		public static void Save() { }
 	}
 
 	public static class SleepTimeout
 	{
 		public const int NeverSleep = -1;
-		public const int SystemSetting = -2;
 	}
 
 	public static class Screen
 	{
 		public static int width { get { return 1920; } }
 		public static int height { get { return 1080; } }
-		public static int sleepTimeout = SleepTimeout.SystemSetting;
+		public static int sleepTimeout;
 	}
 
 	public static class Debug

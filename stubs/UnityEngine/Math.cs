@@ -12,7 +12,6 @@ namespace UnityEngine
 		public static implicit operator Vector3(Vector2 v) { return new Vector3(v.x, v.y, 0f); }
 		public static implicit operator Vector2(Vector3 v) { return new Vector2(v.x, v.y); }
 
-		public override string ToString() { return "(" + Mathf.Zapis(x) + ", " + Mathf.Zapis(y) + ")"; }
 	}
 
 	public struct Vector3
@@ -20,7 +19,6 @@ namespace UnityEngine
 		public float x, y, z;
 
 		public Vector3(float x, float y, float z) { this.x = x; this.y = y; this.z = z; }
-		public Vector3(float x, float y) { this.x = x; this.y = y; this.z = 0f; }
 
 		public static Vector3 zero { get { return new Vector3(0f, 0f, 0f); } }
 		public static Vector3 one { get { return new Vector3(1f, 1f, 1f); } }
@@ -131,7 +129,6 @@ namespace UnityEngine
 		public Color(float r, float g, float b) { this.r = r; this.g = g; this.b = b; this.a = 1f; }
 		public Color(float r, float g, float b, float a) { this.r = r; this.g = g; this.b = b; this.a = a; }
 
-		public override string ToString() { return "RGBA(" + Mathf.Zapis(r) + ", " + Mathf.Zapis(g) + ", " + Mathf.Zapis(b) + ", " + Mathf.Zapis(a) + ")"; }
 	}
 
 	public static class Mathf

@@ -170,7 +170,6 @@ namespace UnityEngine
 		internal readonly List<Transform> deca = new List<Transform>();
 
 		public Vector3 localPosition { get { return lokalnaPozicija; } set { lokalnaPozicija = value; } }
-		public Quaternion localRotation { get { return lokalnaRotacija; } set { lokalnaRotacija = value; } }
 		public Vector3 localScale { get { return lokalnaSkala; } set { lokalnaSkala = value; } }
 
 		public Vector3 lossyScale
@@ -196,12 +195,12 @@ namespace UnityEngine
 			set { rotation = Quaternion.Euler(value); }
 		}
 
-		public Vector3 TransformPoint(Vector3 tacka)
+		internal Vector3 TransformPoint(Vector3 tacka)
 		{
 			return position + rotation * Vector3.Scale(lossyScale, tacka);
 		}
 
-		public Vector3 InverseTransformPoint(Vector3 tacka)
+		internal Vector3 InverseTransformPoint(Vector3 tacka)
 		{
 			Vector3 s = lossyScale;
 			Vector3 p = Quaternion.Inverse(rotation) * (tacka - position);
@@ -230,7 +229,7 @@ namespace UnityEngine
 			}
 		}
 
-		public Transform root { get { return roditelj == null ? this : roditelj.root; } }
+		internal Transform root { get { return roditelj == null ? this : roditelj.root; } }
 		public int childCount { get { return deca.Count; } }
 
 		public Transform GetChild(int index)
