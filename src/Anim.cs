@@ -1,8 +1,9 @@
 using UnityEngine;
 
 /// <summary>
-/// Bacac: Generate ga zove na svaki odgovor. Tacan odgovor baca sledeci projektil ka zombijima, a
-/// Kolizija njime ranjava prvog zivog zombija; netacan baca promasaj, koji prolazi kroz talas.
+/// The thrower. Generate calls KlikT on a right answer: the next projectile flies toward the wave and
+/// Kolizija damages the front live zombie with it. KlikN, on a wrong answer, throws a miss that
+/// passes through the wave and hides past x = 12.
 /// </summary>
 public class Anim : MonoBehaviour {
 	public GameObject[] Projektili;
