@@ -1,3 +1,4 @@
+using System.Linq;
 using UnityEngine;
 using UnityEngine.UI;
 
@@ -83,10 +84,11 @@ namespace Domacin
 			zvuk.Dugmici = new[] { meni.DugmePlay, meni.DugmeHowTo, meni.DugmeLeaderBoard, meni.DugmeSettings, swipe.DugmeBack, swipe.DugmeDesno, swipe.DugmeLevo };
 			Scena.Popuni(zvuk);
 			Scena.Popuni(jezik);
-			parser.Tekstovi = new[] { Scena.Tekst("naslov", prvi), meni.playIspred, meni.howtoplayIspred, meni.howtoplayIza, meni.leaderboardIspred,
-				meni.leaderboardIza, meni.settingsIspred, meni.settingsIza, uputstvo.moreappsIspred, uputstvo.moreappsIza, Scena.Tekst("muzikaTekst", settings),
-				Scena.Tekst("efektiTekst", settings), Scena.Tekst("jezikTekst", settings), Scena.Tekst("strana1", howTo), Scena.Tekst("strana2", howTo),
-				Scena.Tekst("strana3", howTo), meni.playIza };
+			// Slot i takes the language file's element i, and slot 16 element 1 again; the how-to pages hold the rest.
+			TextMesh[] strane = new TextMesh[9];
+			for (int i = 0; i < strane.Length; i++) strane[i] = Scena.Tekst("strana" + (i + 1), howTo);
+			parser.Tekstovi = new[] { meni.playIspred, meni.howtoplayIspred, meni.leaderboardIspred, meni.settingsIspred, Scena.Tekst("muzikaTekst", settings),
+				Scena.Tekst("naslov", prvi), Scena.Tekst("efektiTekst", settings) }.Concat(strane).Concat(new[] { meni.howtoplayIza }).ToArray();
 		}
 
 		/// <summary>The quiz: board and answers, the thrower and its projectiles, the zombie wave, the player and the end and pause panels.</summary>

@@ -220,9 +220,14 @@ namespace Domacin
 			AudioSource zvuk = t.GetComponent<AudioSource>();
 			if (zvuk != null) red += " volume=" + zvuk.volume.ToString("0.00", CultureInfo.InvariantCulture) + (zvuk.isPlaying ? " playing" : "");
 			Engine.Output(red);
+			// Of many children with one name (a pool), the first stands for the rest.
 			var deca = Enumerable.Range(0, t.childCount).Select(t.GetChild).Where(d => d.gameObject.activeSelf).ToList();
-			foreach (Transform d in deca.Take(deca.Count > 8 ? 1 : deca.Count)) Prikazi(d, dubina + 1);
-			if (deca.Count > 8) Engine.Output(new string(' ', 4 + dubina * 2) + "(+" + (deca.Count - 1) + " more)");
+			foreach (var grupa in deca.GroupBy(d => d.name))
+			{
+				int koliko = grupa.Count();
+				foreach (Transform d in grupa.Take(koliko > 3 ? 1 : koliko)) Prikazi(d, dubina + 1);
+				if (koliko > 3) Engine.Output(new string(' ', 4 + dubina * 2) + "(+" + (koliko - 1) + " more " + grupa.Key + ")");
+			}
 		}
 	}
 }

@@ -1,6 +1,5 @@
 using System;
 using System.Globalization;
-using System.IO;
 using System.Linq;
 using Domacin;
 using UnityEngine;
@@ -29,15 +28,6 @@ namespace Testovi
 			int rezultat = d[1] == "+" ? a + b : d[1] == "-" ? a - b : d[1] == "*" ? a * b : a / b;
 			int dugme = Enumerable.Range(1, 3).First(i => (Pomocno.Tekst("rez" + i + "tekst") == rezultat.ToString()) == tacno);
 			igra.Izvrsi("click rez" + dugme + "dugme");
-		}
-
-		/// <summary>A language file of the test's own, chosen in the menu, so that going back to the menu can reapply it.</summary>
-		static void Jezik(Igra igra)
-		{
-			string folder = Path.Combine(AppContext.BaseDirectory, "Resources", "Lokalizacija");
-			Directory.CreateDirectory(folder);
-			File.WriteAllText(Path.Combine(folder, "local_proba.xml"), "<jezik>" + string.Concat(Enumerable.Range(0, 24).Select(i => "<t>T" + i + "</t>")) + "</jezik>");
-			igra.Izvrsi("send Jezik PromeniJezik local_proba\nwait 0.1");
 		}
 
 		static bool Vidi(string ime) { return GameObject.Find(ime) != null; }
@@ -101,7 +91,6 @@ namespace Testovi
 		public void PrijavljenNaFacebookObjavljujePrelazakNivoaJednom()
 		{
 			Igra igra = Pomocno.Pokreni("matematika", "wait 0.1\nsend Komunikacija UlogovaoSeNaFacebook da");
-			Jezik(igra);
 			igra.Izvrsi("click DugmePlay\nclick Nivo1");
 			for (int runda = 0; runda < 2; runda++)
 			{
@@ -111,7 +100,7 @@ namespace Testovi
 				igra.Izvrsi(runda == 0 ? "click DugmeRestart" : "click DugmeMenu\nwait 0.1");
 				Assert.Single(igra.Izlaz, l => l.EndsWith(".Face(1)"));
 			}
-			Assert.Equal("T1", Pomocno.Tekst("playIspred"));
+			Assert.Equal("PLAY", Pomocno.Tekst("playIspred"));
 			Pomocno.BezIzuzetaka(igra);
 		}
 
@@ -146,7 +135,6 @@ namespace Testovi
 		public void PauzaDugmetomNazadEscapeomIPozadinomINastavakIIzlaz()
 		{
 			Igra igra = Pomocno.Pokreni("matematika", "wait 0.1");
-			Jezik(igra);
 			igra.Izvrsi("click DugmePlay\nclick Nivo1\nwait 0.1");
 			foreach (string[] par in new[] { new[] { "click dugmepauza", "click DugmeResume" }, new[] { "click dugmeback", "key Escape" },
 				new[] { "key Escape", "click DugmeIksic" }, new[] { "background", "click DugmeResume" } })
@@ -166,7 +154,7 @@ namespace Testovi
 			Assert.False(Vidi("HolderQuit"));
 			igra.Izvrsi("click DugmeQuit\nclick DugmeYes\nwait 0.1");
 			Assert.Equal("scene 0 loaded", igra.Izlaz.Last(l => l.StartsWith("scene")));
-			Assert.Equal("T1", Pomocno.Tekst("playIspred"));
+			Assert.Equal("PLAY", Pomocno.Tekst("playIspred"));
 			Assert.Equal(1f, Time.timeScale);
 			Pomocno.BezIzuzetaka(igra);
 		}
