@@ -31,7 +31,6 @@ namespace Testovi
 			return cilj();
 		}
 
-		public static bool Aktivan(string ime) { return GameObject.Find(ime) != null; }
 		public static bool Slatkis(string ime) { return new[] { "Zvaka", "Bombona", "Lizalica", "Sladoled", "Cokolada" }.Any(ime.Contains); }
 		public static bool Stvorenje(string ime) { return new[] { "Djavo", "Vestica", "Frenki", "Duh" }.Any(ime.Contains); }
 		public static float X(string ime) { return GameObject.Find(ime).transform.position.x; }

@@ -30,9 +30,8 @@ namespace Testovi
 			igra.Izvrsi("click rez" + dugme + "dugme");
 		}
 
-		static bool Vidi(string ime) { return GameObject.Find(ime) != null; }
 		static brainiacprati Zombi(int i) { return SkriptaZaZombije.zombiji[i].GetComponent<brainiacprati>(); }
-		static int Zvezdice() { return new[] { "PrvaZvezdica", "DrugaZvezdica", "TrecaZvezdica" }.Count(Vidi); }
+		static int Zvezdice() { return new[] { "PrvaZvezdica", "DrugaZvezdica", "TrecaZvezdica" }.Count(Pomocno.Aktivan); }
 
 		[Fact]
 		public void TacanOdgovorBodujePoBrziniIRanjavaPrvogZombijaANetacanPromasuje()
@@ -70,10 +69,10 @@ namespace Testovi
 			Igra igra = Nivo1();
 			for (int i = 0; i < 10; i++) Odgovori(igra, true, i == 0 ? 0.1 : 0.6);
 			igra.Izvrsi("wait 2");
-			Assert.False(Vidi("YouWon"));
+			Assert.False(Pomocno.Aktivan("YouWon"));
 			Assert.All(SkriptaZaZombije.zombiji, z => Assert.False(z.GetComponent<brainiacprati>().ziv));
 			igra.Izvrsi("wait 3");
-			Assert.True(Vidi("YouWon"));
+			Assert.True(Pomocno.Aktivan("YouWon"));
 			Assert.Equal(3, Zvezdice());
 			Assert.Equal("200", Pomocno.Tekst("poeni"));
 			Assert.Equal(2, PlayerPrefs.GetInt("omogucen1"));
@@ -96,7 +95,7 @@ namespace Testovi
 			{
 				for (int i = 0; i < 10; i++) Odgovori(igra, true);
 				igra.Izvrsi("wait 5");
-				Assert.True(Vidi("YouWon"));
+				Assert.True(Pomocno.Aktivan("YouWon"));
 				igra.Izvrsi(runda == 0 ? "click DugmeRestart" : "click DugmeMenu\nwait 0.1");
 				Assert.Single(igra.Izlaz, l => l.EndsWith(".Face(1)"));
 			}
@@ -113,19 +112,19 @@ namespace Testovi
 			igra.Izvrsi("wait 0.15");
 			Assert.Single(igra.Izlaz, "vibrate");
 			igra.Izvrsi("wait 1.4");
-			Assert.False(Vidi("YouLost"));
+			Assert.False(Pomocno.Aktivan("YouLost"));
 			igra.Izvrsi("wait 0.1");
-			Assert.True(Vidi("YouLost"));
+			Assert.True(Pomocno.Aktivan("YouLost"));
 			Assert.Equal(0f, Time.timeScale);
 
 			igra.Izvrsi("click DugmeRestart\nwait 0.1");
 			Assert.Equal(2, igra.Izlaz.Count(l => l == "scene 1 loaded"));
 			PlayerPrefs.SetInt("vibr", 0);
 			igra.Izvrsi("wait 49");
-			Assert.True(Vidi("YouLost"));
+			Assert.True(Pomocno.Aktivan("YouLost"));
 			Assert.Single(igra.Izlaz, "vibrate");
 			igra.Izvrsi("click DugmeMenu\nwait 0.1");
-			Assert.True(Vidi("PrviEkran"));
+			Assert.True(Pomocno.Aktivan("PrviEkran"));
 			Assert.DoesNotContain(igra.Izlaz, l => l.Contains("GoToPrivacy"));
 			Assert.Equal(1f, Time.timeScale);
 			Pomocno.BezIzuzetaka(igra);
@@ -140,18 +139,18 @@ namespace Testovi
 				new[] { "key Escape", "click DugmeIksic" }, new[] { "background", "click DugmeResume" } })
 			{
 				igra.Izvrsi(par[0]);
-				Assert.True(Vidi("HolderPauza"));
+				Assert.True(Pomocno.Aktivan("HolderPauza"));
 				Assert.Equal(0f, Time.timeScale);
 				igra.Izvrsi(par[1]);
-				Assert.False(Vidi("HolderPauza"));
+				Assert.False(Pomocno.Aktivan("HolderPauza"));
 				Assert.Equal(1f, Time.timeScale);
 			}
 			igra.Izvrsi("click dugmepauza\nclick DugmeQuit");
-			Assert.True(Vidi("HolderQuit"));
-			Assert.False(Vidi("HolderPauza"));
+			Assert.True(Pomocno.Aktivan("HolderQuit"));
+			Assert.False(Pomocno.Aktivan("HolderPauza"));
 			igra.Izvrsi("click DugmeNo");
-			Assert.True(Vidi("HolderPauza"));
-			Assert.False(Vidi("HolderQuit"));
+			Assert.True(Pomocno.Aktivan("HolderPauza"));
+			Assert.False(Pomocno.Aktivan("HolderQuit"));
 			igra.Izvrsi("click DugmeQuit\nclick DugmeYes\nwait 0.1");
 			Assert.Equal("scene 0 loaded", igra.Izlaz.Last(l => l.StartsWith("scene")));
 			Assert.Equal("PLAY", Pomocno.Tekst("playIspred"));

@@ -24,6 +24,8 @@ namespace Testovi
 			Assert.DoesNotContain(igra.Izlaz, l => l.StartsWith("exception:") || l.StartsWith("error:"));
 		}
 
+		public static bool Aktivan(string ime) { return GameObject.Find(ime) != null; }
+
 		public static string Tekst(string ime) { return GameObject.Find(ime).GetComponent<TextMesh>().text; }
 	}
 }

@@ -76,22 +76,14 @@ namespace UnityEngine
 					Poruke.PozoviDogadjaj(mb, "OnApplicationPause", pause);
 		}
 
-		internal static List<MonoBehaviour> Skripte()
-		{
-			var lista = new List<MonoBehaviour>();
-			foreach (GameObject go in Objekti.ToArray())
-				if (go.activeInHierarchy)
-					foreach (Component c in go.komponente.ToArray())
-						if (c is MonoBehaviour && !c.unisten) lista.Add((MonoBehaviour)c);
-			return lista;
-		}
+		internal static List<MonoBehaviour> Skripte() { return Aktivne<MonoBehaviour>(); }
 
 		internal static List<T> Aktivne<T>() where T : Component
 		{
 			var lista = new List<T>();
 			foreach (GameObject go in Objekti.ToArray())
 				if (go.activeInHierarchy)
-					foreach (Component c in go.komponente)
+					foreach (Component c in go.komponente.ToArray())
 						if (c is T && !c.unisten) lista.Add((T)c);
 			return lista;
 		}
