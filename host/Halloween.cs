@@ -117,7 +117,7 @@ namespace Domacin
 			Dugmici(dijalog, "googleZnakDialog", "xcolider");
 			Tekstovi(dijalog, "tekstSignIn");
 
-			// Menu sounds: music, click, and the other effect sources the toggles switch.
+			// Menu sounds: music and click.
 			GameObject zvuci = O("ZvuciMeni");
 			Scena.Zvuk("pozadinska", zvuci, false, true, 60f);
 			Scena.Zvuk("zvukzaklik", zvuci, false, false, 0.2f);
@@ -144,23 +144,18 @@ namespace Domacin
 			h.pozadina = kakoSeIgra;
 			h.moreappsIspred = h.moreappsIza = Tk("tekstMoreApps");
 			Scena.Popuni(h);
-			Skripta<ChooseMode>(izbor);
+			// PlayModeSkripta first, so that its Escape, which brings the menu's background back, runs.
 			Skripta<PlayModeSkripta>(izbor);
+			Skripta<ChooseMode>(izbor);
 
 			Skripta<skriptaZaGoogle>(kamera);
 
-			SkriptaZaZvukeGlavna zg = zvuci.AddComponent<SkriptaZaZvukeGlavna>();
-			zg.DugmeMuzika = N("DugmeMusic").transform;
-			zg.DugmeZvuk = N("DugmeSoundEff").transform;
-			zg.IksicMusic = N("dImageSound");
-			zg.IksicSoundEffects = N("dImageEfefct");
-			zg.Dugmici = Tr("DugmePlay", "DugmeHowTo", "DugmeLeaderBoard", "DugmeSettings", "MoreApps", "ugasi", "StrelicaMode", "TiltMode");
-			Scena.Popuni(zg);
 			klikZvuci klik = kakoSeIgra.AddComponent<klikZvuci>();
 			klik.Dugmici = Tr("levaSrelica", "desnaStrelica", "ugasiX");
 			Scena.Popuni(klik);
-			SkriptaZaZvuke zz = izbor.AddComponent<SkriptaZaZvuke>();
-			zz.Dugmici = Tr("Dugme1life", "Dugme3lives", "Dugme5lives", "reincarnationMode", "halooweenMode", "atheistMode", "gasi");
+			SkriptaZaZvuke zz = zvuci.AddComponent<SkriptaZaZvuke>();
+			zz.Dugmici = Tr("DugmePlay", "DugmeHowTo", "DugmeLeaderBoard", "DugmeSettings", "MoreApps", "ugasi", "StrelicaMode", "TiltMode",
+				"Dugme1life", "Dugme3lives", "Dugme5lives", "reincarnationMode", "halooweenMode", "atheistMode", "gasi");
 			Scena.Popuni(zz);
 
 			// The labels the language file fills, in the order the two parsers index its elements.
@@ -282,11 +277,12 @@ namespace Domacin
 			GameObject podesavanja = O("HolderSettings", null, 0f, 0f, 0f, false);
 			Scena.Dugme("ugasi", podesavanja);
 
-			// In-game sounds: each effect plays when its object is switched on.
+			// In-game sounds: each effect plays when its object is switched on; the click is played by its script.
 			GameObject zvuci = O("HolderZaZvuke");
 			Zvuk("ZvukEfekatGlavnaTema", zvuci, 60f, true);
-			foreach (string z in new[] { "Grom", "Sat", "Witch", "Catching", "Bomba", "Duh", "Death", "GameOver", "Zivot", "Lampa", "Hit", "Zap", "Klik" })
+			foreach (string z in new[] { "Grom", "Sat", "Witch", "Catching", "Bomba", "Duh", "Death", "GameOver", "Zivot", "Lampa", "Hit", "Zap" })
 				Zvuk("ZvukEfekat" + z, zvuci, 1f);
+			Scena.Zvuk("ZvukEfekatKlik", zvuci, false, false, 0.2f);
 			Zvuk("ZvukZaHighScore", zvuci, 4f);
 
 			// The end panel, with its sign-in dialog.

@@ -14,13 +14,15 @@ namespace Testovi
 		[Fact]
 		public void PrviStartUpisujePodrazumevanoJednomAMeniOtvaraSvojeEkrane()
 		{
-			var igra = Pokreni("halloween", "wait 0.1\nclick DugmeSettings\nclick DugmeSoundEff\nclick ugasi\n" + UIgru + "click pauza\nclick DugmeHome\nwait 0.1");
+			var igra = Pokreni("halloween", "wait 0.1\nclick DugmeZvukIskljuci\n" + UIgru + "click pauza\nclick DugmeHome\nwait 0.1");
 			Assert.Equal(1, PlayerPrefs.GetInt("prvi"));
 			Assert.Equal(1, PlayerPrefs.GetInt("tezina"));
 			Assert.Equal(0, PlayerPrefs.GetInt("zvuk"));
 			igra.Izvrsi("click DugmePlay");
 			Assert.True(Aktivan("HolderChooseMode") && !Aktivan("PrviEkran"));
-			igra.Izvrsi("key Escape\nclick DugmeHowTo");
+			igra.Izvrsi("key Escape");
+			Assert.True(Aktivan("GlavnaPozadina"));
+			igra.Izvrsi("click DugmeHowTo");
 			Assert.True(Aktivan("HowToHolder") && !Aktivan("PrviEkran"));
 			igra.Izvrsi("click ugasiX\nclick DugmeLeaderBoard");
 			Assert.True(Aktivan("holder") && !Aktivan("googleZnak"));
@@ -152,6 +154,8 @@ namespace Testovi
 			Assert.StartsWith("+", Tekst("brojPoenaNearMiss"));
 			Assert.Equal("5", Tekst("brojzivotatext"));
 			Assert.True(Igraj(igra, 20f, ime => ime == "01DjavoPref" || ime == "03FrenkiPref", () => Tekst("brojzivotatext") == "4"));
+			igra.Izvrsi("wait 0.2");
+			Assert.Equal(-8.5f, GameObject.Find("partiklici(Clone)").transform.position.y);
 			Assert.True(Igraj(igra, 30f, ime => ime == "04DuhPref", () => Aktivan("Efekat_duh")));
 			float x = X("korpa");
 			igra.Izvrsi("tilt " + (x > 0 ? "0.3" : "-0.3") + "\nwait 0.2");
@@ -209,18 +213,15 @@ namespace Testovi
 		}
 
 		[Fact]
-		public void ZvuciPrekidaciSaKrsticimaKlikISatIVesticaUIgri()
+		public void ZvuciJacinaSaKlizacaKlikUMenijuIPauziISatIVesticaUIgri()
 		{
 			var igra = Pokreni("halloween", "wait 0.1\nclick DugmeSettings");
 			Assert.True(GameObject.Find("zvukzaklik").GetComponent<AudioSource>().isPlaying);
-			igra.Izvrsi("click DugmeMusic\nclick DugmeSoundEff");
-			Assert.True(Aktivan("dImageSound") && Aktivan("dImageEfefct"));
-			Assert.Equal(0f, GameObject.Find("pozadinska").GetComponent<AudioSource>().volume);
-			Assert.Equal(0f, GameObject.Find("zvukzaOlovku1").GetComponent<AudioSource>().volume);
-			igra.Izvrsi("click DugmeMusic");
-			Assert.False(Aktivan("dImageSound"));
-			Assert.Equal(1, PlayerPrefs.GetInt("music"));
-			igra.Izvrsi("click ugasi\n" + UIgru + "wait 10.6");
+			igra.Izvrsi("down KrugSoundSlider\ndrag 1\nup\nclick ugasi\n" + UIgru + "click pauza");
+			Assert.True(GameObject.Find("ZvukEfekatKlik").GetComponent<AudioSource>().isPlaying);
+			igra.Izvrsi("click DugmeHome\nwait 0.1");
+			Assert.Equal(PlayerPrefs.GetFloat("music"), GameObject.Find("pozadinska").GetComponent<AudioSource>().volume);
+			igra.Izvrsi(UIgru + "wait 10.6");
 			Assert.True(Aktivan("ZvukEfekatGlavnaTema") && Aktivan("ZvukEfekatSat") && !Aktivan("ZvukEfekatWitch"));
 			igra.Izvrsi("wait 26");
 			Assert.True(Aktivan("ZvukEfekatWitch"));

@@ -5,7 +5,7 @@ using Xunit;
 
 namespace Testovi
 {
-	/// <summary>The math quiz's menu: the level picker (job 12), and the way from the first screen into a round.</summary>
+	/// <summary>The math quiz's menu: the sound toggles and the level picker (job 12), and the way from the first screen into a round.</summary>
 	public class MatematikaMeniTest
 	{
 		static bool Zakljucan(int nivo) { return GameObject.Find("Nivo" + nivo).transform.FindChild("Katanac").gameObject.activeSelf; }
@@ -29,7 +29,7 @@ namespace Testovi
 		}
 
 		[Fact]
-		public void IzborNivoaPokazujeKatanceIZvezdiceAOtvorenNivoSeCuvaIUcitava()
+		public void KrsticiZvukaIIzborNivoaSaKatancimaIZvezdicamaAOtvorenNivoSeCuvaIUcitava()
 		{
 			Pomocno.Pokreni("matematika", "click DugmePlay\nwait 0.1");
 			Assert.False(Zakljucan(1));
@@ -38,7 +38,13 @@ namespace Testovi
 			Assert.NotNull(GameObject.Find("PrviEkran"));
 			Assert.Null(GameObject.Find("HolderChooseMode"));
 
-			Igra igra = Pomocno.Pokreni("matematika", "wait 0.1");
+			Igra igra = Pomocno.Pokreni("matematika", "wait 0.1\nclick DugmeSettings\nclick DugmeMuzika\nclick DugmeZvuk");
+			Assert.True(Pomocno.Aktivan("IksicMusic") && Pomocno.Aktivan("IksicSoundEffects"));
+			Assert.Equal(0f, GameObject.Find("pozadinska").GetComponent<AudioSource>().volume);
+			Assert.Equal(0f, GameObject.Find("zvukzaOlovku1").GetComponent<AudioSource>().volume);
+			igra.Izvrsi("click DugmeMuzika");
+			Assert.False(Pomocno.Aktivan("IksicMusic"));
+			Assert.Equal(1, PlayerPrefs.GetInt("music"));
 			PlayerPrefs.SetInt("omogucen1", 3);
 			PlayerPrefs.SetInt("zvezdica11", 3);
 			PlayerPrefs.SetInt("zvezdica12", 1);

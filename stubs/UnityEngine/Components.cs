@@ -296,7 +296,7 @@ namespace UnityEngine
 		public float length = 1f;
 	}
 
-	/// <summary>Plays its clip for the clip's length, or until stopped when it loops; playOnAwake plays it on each activation.</summary>
+	/// <summary>Plays its clip for the clip's length, or until stopped when it loops; playOnAwake plays it on each activation. A disabled source does not play.</summary>
 	public class AudioSource : Behaviour
 	{
 		public AudioClip clip;
@@ -308,6 +308,11 @@ namespace UnityEngine
 
 		public void Play()
 		{
+			if (!enabled || !gameObject.activeInHierarchy)
+			{
+				Debug.LogWarning("Can not play a disabled audio source");
+				return;
+			}
 			isPlaying = true;
 			pocetak = Engine.FrameCount * Engine.FrameTime;
 		}

@@ -289,8 +289,6 @@ namespace UnityEngine
 			var mapa = new Dictionary<Object, Object>();
 			GameObject kopija = KopirajStablo(izvor, null, mapa);
 			kopija.name = izvor.name + "(Clone)";
-			if (pozicija.HasValue) kopija.transform.position = pozicija.Value;
-			if (rotacija.HasValue) kopija.transform.rotation = rotacija.Value;
 			Func<object, object> preslikaj = null;
 			preslikaj = vrednost =>
 			{
@@ -308,6 +306,8 @@ namespace UnityEngine
 			foreach (var par in mapa)
 				if (par.Key is Component)
 					((Component)par.Key).KopirajU((Component)par.Value, preslikaj);
+			if (pozicija.HasValue) kopija.transform.position = pozicija.Value;
+			if (rotacija.HasValue) kopija.transform.rotation = rotacija.Value;
 			if (kopija.activeInHierarchy) Engine.ProbudiStablo(kopija);
 			return original is GameObject ? kopija : mapa[original];
 		}
