@@ -12,6 +12,7 @@ public class ChooseMode : MonoBehaviour {
     public GameObject PrviEkran;
     
 	private bool pritiso;
+	private Transform pritisnuto;
 	public TextMesh life1TextIspred;
 	public TextMesh lives3TextIspred;
 	public TextMesh lives5TextIspred;
@@ -44,11 +45,13 @@ public class ChooseMode : MonoBehaviour {
 			// Records that the press started here, so a release without a matching press is
 			// ignored.
 			pritiso = true;
+			pritisnuto = null;
 			RaycastHit hit;
 			Ray ray = Camera.main.ScreenPointToRay(Input.mousePosition);
 			
 			if (Physics.Raycast(ray, out hit))
 			{
+				pritisnuto = hit.transform;
 				if(hit.transform == Dugme1life.transform)
 				{
 					life1TextIspred.color = Belaboja;
@@ -89,7 +92,8 @@ public class ChooseMode : MonoBehaviour {
 			DugmiciIskljuceni();
 			
 			
-			if (Physics.Raycast(ray, out hit)) 
+			// Only a release on the pressed button counts.
+			if (Physics.Raycast(ray, out hit) && hit.transform == pritisnuto) 
 			{
 				
 				if(hit.transform == Dugme1life.transform)

@@ -355,6 +355,7 @@ public class Glavna : MonoBehaviour
 		}
 		PozoviFunkcijuZaPauzu = true;
 		nijepauza = true;
+		booleanUIgriJe = true;
 		
 		// ZVUCI
 		HolderZaZvuke.SendMessage("PustiGlavnaTema");
@@ -648,14 +649,14 @@ public class Glavna : MonoBehaviour
 			
 			// Very small positive steps are raised to 0.00035, so slight tilt or a short tap still
 			// moves the basket visibly. In arrow mode with no touch, the glide is allowed to
-			// shrink by 0.00001 per frame, but not below 0.0002.
+			// shrink by 0.00001 per frame, and it stops once it falls below 0.0002.
 			if(pravac.x < 0.00035f && pravac.x > 0f)
 			{
 				if(naStrelice)
 				{if(Input.touchCount == 0 && telefon){
 				
 					if(pravac.x < 0.0002f){
-					pravac.x = 0.0002f;}
+					pravac.x = 0f;}
 					else{
 					pravac.x-= 0.00001f;
 					}
@@ -672,7 +673,7 @@ public class Glavna : MonoBehaviour
 				{if(Input.touchCount == 0 && telefon){
 				
 					if(pravac.x > -0.0002f){
-					pravac.x = -0.0002f;}
+					pravac.x = 0f;}
 					else{
 					pravac.x+= 0.00001f;
 					}
@@ -988,7 +989,7 @@ public class Glavna : MonoBehaviour
 		Pojencici1.transform.position = vektor200;
 		pozitivnipoenitext.text = pozitivniPoeni.ToString();
 		pustenaAnimZaPoencice1 = false;
-		brpoenaText1.color = bojateksta;
+		if(booleankojijezasvecu) brpoenaText1.color = bojateksta;
 	}
 	IEnumerator CekajSekundu2(int brojpoena)
 	{
@@ -1008,7 +1009,7 @@ public class Glavna : MonoBehaviour
 		Pojencici2.transform.position = vektor200;
 		pozitivnipoenitext.text = pozitivniPoeni.ToString();
 		pustenaAnimZaPoencice2 = false;
-		brpoenaText2.color = bojateksta;
+		if(booleankojijezasvecu) brpoenaText2.color = bojateksta;
 	}
 	IEnumerator CekajSekundu3(int brojpoena)
 	{
@@ -1028,7 +1029,7 @@ public class Glavna : MonoBehaviour
 		Pojencici3.transform.position = vektor200;
 		pozitivnipoenitext.text = pozitivniPoeni.ToString();
 		pustenaAnimZaPoencice3 = false;
-		brpoenaText3.color = bojateksta;
+		if(booleankojijezasvecu) brpoenaText3.color = bojateksta;
 	}
 	IEnumerator CekajSekundu4(int brojpoena)
 	{
@@ -1048,7 +1049,7 @@ public class Glavna : MonoBehaviour
 		Pojencici4.transform.position = vektor200;
 		pozitivnipoenitext.text = pozitivniPoeni.ToString();
 		pustenaAnimZaPoencice4 = false;
-		brpoenaText4.color = bojateksta;
+		if(booleankojijezasvecu) brpoenaText4.color = bojateksta;
 	}
 	IEnumerator CekajSekundu5(int brojpoena)
 	{
@@ -1068,7 +1069,7 @@ public class Glavna : MonoBehaviour
 		Pojencici5.transform.position = vektor200;
 		pozitivnipoenitext.text = pozitivniPoeni.ToString();
 		pustenaAnimZaPoencice5 = false;
-		brpoenaText5.color = bojateksta;
+		if(booleankojijezasvecu) brpoenaText5.color = bojateksta;
 	}
 	
 	#region Ispravke 04.09.13

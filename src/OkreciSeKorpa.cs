@@ -32,10 +32,11 @@ public class OkreciSeKorpa : MonoBehaviour {
             dozvolitrep = false;
             StartCoroutine(Trepni());
         }
-        // Not cleared here, so a new Mahni1 starts every frame until one finishes and clears the
-        // flag.
         if (dozvolimahanje1)
+        {
+            dozvolimahanje1 = false;
             StartCoroutine(Mahni1());
+        }
         if (dozvolimahanje2)
         {
             dozvolimahanje2 = false;

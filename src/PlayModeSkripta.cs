@@ -32,6 +32,11 @@ public class PlayModeSkripta : MonoBehaviour {
 	void OnEnable(){
 		GlavnaPozadina.SetActive(false);
         PozadinaPlayModa.SetActive(true);
+		// Escape during the wait below closes this screen and stops the load, so the picker
+		// comes back as it was.
+        podholder.SetActive(true);
+        loader.SetActive(false);
+        PozadinaIII.SetActive(false);
 	}
 	
 	// Update is called once per frame
@@ -113,9 +118,9 @@ public class PlayModeSkripta : MonoBehaviour {
 		
 		{
 			loader.SetActive(true);
-            PlayerPrefs.SetInt("brojulaza", 1);
             // WaitForSeconds uses scaled time, so this waits forever if timeScale is 0.
             yield return new WaitForSeconds(3);
+            PlayerPrefs.SetInt("brojulaza", 1);
 			
 		}
 		else

@@ -58,9 +58,6 @@ public class Settings : MonoBehaviour {
 				Vector3 pom = new Vector3 (Input.mousePosition.x, KrugSoundSlider.transform.localPosition.y, screenPoint.z);
 				Vector3 curPosition = Camera.main.ScreenToWorldPoint (pom) + offset;
 				KrugSoundSlider.transform.localPosition = curPosition;
-				podesiJacinuZvuka();
-				// Volume is computed before this clamp, so a drag past either end leaves the last
-				// in-range volume stored while the knob is pulled back inside.
 				if(KrugSoundSlider.transform.localPosition.x<-0.61f){
 					Vector3 pom1 = new Vector3(-0.6f, KrugSoundSlider.transform.localPosition.y, KrugSoundSlider.transform.localPosition.z);
 					KrugSoundSlider.transform.localPosition = pom1;
@@ -70,12 +67,13 @@ public class Settings : MonoBehaviour {
 					Vector3 pom1 = new Vector3(3.5f, KrugSoundSlider.transform.localPosition.y, KrugSoundSlider.transform.localPosition.z);
 					KrugSoundSlider.transform.localPosition = pom1;
 				}
+				// Volume follows the clamped knob, so a drag past either end sets the end's volume.
+				podesiJacinuZvuka();
 				PlayerPrefsX.SetVector3("soundCirclePosition",KrugSoundSlider.transform.localPosition);
 			}else if(soundIliEffect==1){
 				Vector3 pom = new Vector3 (Input.mousePosition.x, KrugeffectsSlider.transform.localPosition.y, screenPoint.z);
 				Vector3 curPosition = Camera.main.ScreenToWorldPoint (pom) + offset;
 				KrugeffectsSlider.transform.localPosition = curPosition;
-				podesiJacinuEfekta();
 				if(KrugeffectsSlider.transform.localPosition.x<-0.61f){
 					Vector3 pom1 = new Vector3(-0.6f, KrugeffectsSlider.transform.localPosition.y, KrugeffectsSlider.transform.localPosition.z);
 					KrugeffectsSlider.transform.localPosition = pom1;
@@ -84,6 +82,7 @@ public class Settings : MonoBehaviour {
 					Vector3 pom1 = new Vector3(3.5f, KrugeffectsSlider.transform.localPosition.y, KrugeffectsSlider.transform.localPosition.z);
 					KrugeffectsSlider.transform.localPosition = pom1;
 				}
+				podesiJacinuEfekta();
 				PlayerPrefsX.SetVector3("effectsCirclePosition",KrugeffectsSlider.transform.localPosition);
 			}
 		}
@@ -96,11 +95,6 @@ public class Settings : MonoBehaviour {
 			this.gameObject.SetActive(false);
 		}
 		
-		// Release is checked before press, so a press and release in the same frame still leaves
-		// drag set until the next release.
-		if (Input.GetMouseButtonUp(0)) {
-			drag=false;
-		}
 		if (Input.GetMouseButtonDown(0)) {
 
 			RaycastHit hit2;
@@ -131,6 +125,10 @@ public class Settings : MonoBehaviour {
 					podesiModeIgreNaStrelice(false);
 				}
 			}
+		}
+		// Release is checked after press, so a press and release in the same frame ends the drag.
+		if (Input.GetMouseButtonUp(0)) {
+			drag=false;
 		}
 	}
 

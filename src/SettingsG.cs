@@ -114,17 +114,15 @@ public class SettingsG : MonoBehaviour {
 												// instead of sitting on the edge.
 												if (PocetnaKrug.x + (Camera.main.ScreenToWorldPoint (Input.mousePosition).x - MisPozicija.x) < 7f) {
 														if (PocetnaKrug.x + (Camera.main.ScreenToWorldPoint (Input.mousePosition).x - MisPozicija.x) > -1f) {
-																// Volume is read from the knob before it moves, so
-																// the stored value trails the finger by one frame.
-																podesiJacinuZvuka ();
 																KrugSoundSlider.transform.position = new Vector3 (PocetnaKrug.x + (Camera.main.ScreenToWorldPoint (Input.mousePosition).x - MisPozicija.x), KrugSoundSlider.transform.position.y, KrugSoundSlider.transform.position.z);
+																podesiJacinuZvuka ();
 														}
 												}
 										} else if (soundIliEffect == 1) {
 												if (PocetnaKrug.x + (Camera.main.ScreenToWorldPoint (Input.mousePosition).x - MisPozicija.x) < 7f) {
 														if (PocetnaKrug.x + (Camera.main.ScreenToWorldPoint (Input.mousePosition).x - MisPozicija.x) > -1f) {
-																podesiJacinuEfekta ();
 																KrugeffectsSlider.transform.position = new Vector3 (PocetnaKrug.x + (Camera.main.ScreenToWorldPoint (Input.mousePosition).x - MisPozicija.x), KrugeffectsSlider.transform.position.y, KrugeffectsSlider.transform.position.z);
+																podesiJacinuEfekta ();
 														}
 												}
 										}

@@ -14,6 +14,10 @@ public class SkriptaZaKraj : MonoBehaviour
 
 	bool dozvoljenokliktanjenaFB = true;
 
+	#if UNITY_IPHONE
+	IPhoneObject JÖ;
+	#endif
+
 	void Start()
 	{
 		DugmeZaColiderBlock.SetActive (true);

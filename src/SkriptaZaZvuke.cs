@@ -15,9 +15,11 @@ public class SkriptaZaZvuke : MonoBehaviour
 
     void Start() //Menjao sa awake
     {
-        pozadinska.volume = PlayerPrefs.GetFloat("music", 0.5f);
+        // The sound switches store 0 under "music" and "zvuk" as ints when sound is off; the knobs
+        // store the volumes as floats.
+        pozadinska.volume = PlayerPrefs.GetInt("music", 1) == 0 ? 0f : PlayerPrefs.GetFloat("music", 0.5f);
         pozadinska.Play();
-        zvukzaklik.volume = PlayerPrefs.GetFloat("effects", 0.5f);
+        zvukzaklik.volume = PlayerPrefs.GetInt("zvuk", 1) == 0 ? 0f : PlayerPrefs.GetFloat("effects", 0.5f);
         // Cached once, so buttons added to the array later are not checked.
         brojdugmica = Dugmici.Length;
     }

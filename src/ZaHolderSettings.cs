@@ -66,7 +66,6 @@ public class ZaHolderSettings : MonoBehaviour
 				Vector3 curPosition = Camera.main.ScreenToWorldPoint(curScreenPoint) + offset;
 				
 				KrugSoundSlider.transform.position = curPosition;
-				podesiJacinuZvuka();
 				
 				// Keeps the knob on the track between x = -0.016 and 8.34. The lower test is at
 				// -0.0172828, so x between that and -0.016 is left as is.
@@ -80,6 +79,8 @@ public class ZaHolderSettings : MonoBehaviour
 					Vector3 hh = new Vector3(8.34f, KrugSoundSlider.transform.position.y, KrugSoundSlider.transform.position.z); 
 					KrugSoundSlider.transform.position = hh;
 				}
+				podesiJacinuZvuka();
+				PlayerPrefsX.SetVector3("soundCirclePosition", KrugSoundSlider.transform.position);
 				
 			}
 			else if(soundIliEffect == 1)
@@ -89,7 +90,6 @@ public class ZaHolderSettings : MonoBehaviour
 				Vector3 curPosition = Camera.main.ScreenToWorldPoint(curScreenPoint) + offset;
 				
 				KrugeffectsSlider.transform.position = curPosition;
-				podesiJacinuEfekta();
 				
 				if(KrugeffectsSlider.transform.position.x < -0.0172828f)
 				{
@@ -101,6 +101,8 @@ public class ZaHolderSettings : MonoBehaviour
 					Vector3 hh = new Vector3(8.34f, KrugeffectsSlider.transform.position.y, KrugeffectsSlider.transform.position.z); 
 					KrugeffectsSlider.transform.position = hh;
 				}
+				podesiJacinuEfekta();
+				PlayerPrefsX.SetVector3("effectsCirclePosition", KrugeffectsSlider.transform.position);
 			}
 		}
 
@@ -199,15 +201,14 @@ public class ZaHolderSettings : MonoBehaviour
 
 	/// <summary>
 	/// Volume is (x + 0.016) / 8.366. For example, x = 4.102 gives 4.118 / 8.366 ≈ 0.49. At x =
-	/// -0.016 the result is 0, which is not applied, so the previous volume and stored "music"
-	/// value stay.
+	/// -0.016 the result is 0, which mutes.
 	/// </summary>
 	private void podesiJacinuZvuka()
 	{
 		float dd = 8.366f;
 		float xx = 0.016f + KrugSoundSlider.transform.position.x;
 		float ff = xx / dd;
-		if(ff > 0 && ff < 1)
+		if(ff >= 0 && ff < 1)
 		{
 		pozadinska.volume = ff;
 		PlayerPrefs.SetFloat("music", ff);
@@ -222,7 +223,7 @@ public class ZaHolderSettings : MonoBehaviour
 		float dd = 8.366f;
 		float xx = 0.016f + KrugeffectsSlider.transform.position.x;
 		float ff = xx / dd;
-		if(ff > 0 && ff < 1)
+		if(ff >= 0 && ff < 1)
 		{
 		zvukzaklik.volume = ff;
 		PlayerPrefs.SetFloat("effects", ff);

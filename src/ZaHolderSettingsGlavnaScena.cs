@@ -65,7 +65,6 @@ public class ZaHolderSettingsGlavnaScena : MonoBehaviour
 				Vector3 curPosition = Camera.main.ScreenToWorldPoint(curScreenPoint) + offset;
 				
 				KrugSoundSlider.transform.position = curPosition;
-				podesiJacinuZvuka();
 				
 				// Limits x to the range -0.016 to 8.34. Values between -0.0172828 and -0.016 pass
 				// through unchanged.
@@ -79,6 +78,8 @@ public class ZaHolderSettingsGlavnaScena : MonoBehaviour
 					Vector3 hh = new Vector3(8.34f, KrugSoundSlider.transform.position.y, KrugSoundSlider.transform.position.z); 
 					KrugSoundSlider.transform.position = hh;
 				}
+				podesiJacinuZvuka();
+				PlayerPrefsX.SetVector3("soundCirclePositionG", KrugSoundSlider.transform.position);
 				
 			}
 			else if(soundIliEffect == 1)
@@ -88,7 +89,6 @@ public class ZaHolderSettingsGlavnaScena : MonoBehaviour
 				Vector3 curPosition = Camera.main.ScreenToWorldPoint(curScreenPoint) + offset;
 				
 				KrugeffectsSlider.transform.position = curPosition;
-				podesiJacinuEfekta();
 				
 				if(KrugeffectsSlider.transform.position.x < -0.0172828f)
 				{
@@ -100,6 +100,8 @@ public class ZaHolderSettingsGlavnaScena : MonoBehaviour
 					Vector3 hh = new Vector3(8.34f, KrugeffectsSlider.transform.position.y, KrugeffectsSlider.transform.position.z); 
 					KrugeffectsSlider.transform.position = hh;
 				}
+				podesiJacinuEfekta();
+				PlayerPrefsX.SetVector3("effectsCirclePositionG", KrugeffectsSlider.transform.position);
 			}
 		}
 		
@@ -198,14 +200,14 @@ public class ZaHolderSettingsGlavnaScena : MonoBehaviour
 	
 	/// <summary>
 	/// Maps x linearly to volume: (x + 0.016) / 8.366. At the right limit, x = 8.34 gives ≈ 0.9988.
-	/// Results of 0 or below, or 1 or above, are ignored.
+	/// Results below 0, or of 1 or above, are ignored.
 	/// </summary>
 	private void podesiJacinuZvuka()
 	{
 		float dd = 8.366f;
 		float xx = 0.016f + KrugSoundSlider.transform.position.x;
 		float ff = xx / dd;
-		if(ff > 0 && ff < 1)
+		if(ff >= 0 && ff < 1)
 		{
 			pozadinska.volume = ff;
 			PlayerPrefs.SetFloat("music", ff);
@@ -220,7 +222,7 @@ public class ZaHolderSettingsGlavnaScena : MonoBehaviour
 		float dd = 8.366f;
 		float xx = 0.016f + KrugeffectsSlider.transform.position.x;
 		float ff = xx / dd;
-		if(ff > 0 && ff < 1)
+		if(ff >= 0 && ff < 1)
 		{
 			zvukzaklik.volume = ff;
 			PlayerPrefs.SetFloat("effects", ff);

@@ -26,13 +26,20 @@ public class ZvuciUGameplayu : MonoBehaviour {
     }
 
     /// <summary>
+    /// The volume stored under kljuc, or 0 when the sound switch has stored 0 as an int under prekidac.
+    /// </summary>
+    float Jacina(string kljuc, string prekidac){
+        return PlayerPrefs.GetInt(prekidac, 1) == 0 ? 0f : PlayerPrefs.GetFloat(kljuc, 0.5f);
+    }
+
+    /// <summary>
     /// Deactivating first makes the following activation restart the sound even if it was already
     /// playing; it is switched off again after 4 seconds.
     /// </summary>
     IEnumerator newHighScore() {
         ZvukZaHighScore.SetActive(false);
         Debug.Log("Pali zvuk");
-        ZvukZaHighScore.GetComponent<AudioSource>().volume = PlayerPrefs.GetFloat("music", 0.5f);
+        ZvukZaHighScore.GetComponent<AudioSource>().volume = Jacina("music", "music");
         ZvukZaHighScore.SetActive(true);
         yield return new WaitForSeconds(4);
         ZvukZaHighScore.SetActive(false);
@@ -68,7 +75,7 @@ public class ZvuciUGameplayu : MonoBehaviour {
         yield return new WaitForSeconds(delay);
         // Off then on restarts the sound when a previous hit is still active.
         ZvukEfekatHit.SetActive(false);
-        ZvukEfekatHit.GetComponent<AudioSource>().volume = PlayerPrefs.GetFloat("music", 0.5f);
+        ZvukEfekatHit.GetComponent<AudioSource>().volume = Jacina("music", "music");
         ZvukEfekatHit.SetActive(true);
     }
 
@@ -82,7 +89,7 @@ public class ZvuciUGameplayu : MonoBehaviour {
     {
         yield return new WaitForSeconds(delay);
         ZvukEfekatZap.SetActive(false);
-        ZvukEfekatZap.GetComponent<AudioSource>().volume = PlayerPrefs.GetFloat("music", 0.5f);
+        ZvukEfekatZap.GetComponent<AudioSource>().volume = Jacina("music", "music");
         ZvukEfekatZap.SetActive(true);
     }
 
@@ -98,7 +105,7 @@ public class ZvuciUGameplayu : MonoBehaviour {
 
     IEnumerator PustiEfekatZivotKorutina()
     {
-        ZvukEfekatZivot.GetComponent<AudioSource>().volume = PlayerPrefs.GetFloat("music", 0.5f);
+        ZvukEfekatZivot.GetComponent<AudioSource>().volume = Jacina("music", "music");
         ZvukEfekatZivot.SetActive(true);
         yield return new WaitForSeconds(1.18f);
         ZvukEfekatZivot.SetActive(false);
@@ -112,7 +119,7 @@ public class ZvuciUGameplayu : MonoBehaviour {
 
     IEnumerator PustiEfekatLampaKorutina()
     {
-        ZvukEfekatLampa.GetComponent<AudioSource>().volume = PlayerPrefs.GetFloat("music", 0.5f);
+        ZvukEfekatLampa.GetComponent<AudioSource>().volume = Jacina("music", "music");
         ZvukEfekatLampa.SetActive(true);
         yield return new WaitForSeconds(1.18f);
         ZvukEfekatLampa.SetActive(false);
@@ -127,7 +134,7 @@ public class ZvuciUGameplayu : MonoBehaviour {
 
     IEnumerator PustiEfekatGameOverKorutina()
     {
-        ZvukEfekatGameOver.GetComponent<AudioSource>().volume = PlayerPrefs.GetFloat("music", 0.5f);
+        ZvukEfekatGameOver.GetComponent<AudioSource>().volume = Jacina("music", "music");
         ZvukEfekatGameOver.SetActive(true);
         yield return new WaitForSeconds(3.8f);
         ZvukEfekatGameOver.SetActive(false);
@@ -142,7 +149,7 @@ public class ZvuciUGameplayu : MonoBehaviour {
 
     IEnumerator PustiEfekatDuhKorutina()
     {
-        ZvukEfekatDuh.GetComponent<AudioSource>().volume = PlayerPrefs.GetFloat("music", 0.5f);
+        ZvukEfekatDuh.GetComponent<AudioSource>().volume = Jacina("music", "music");
         ZvukEfekatDuh.SetActive(true);
         yield return new WaitForSeconds(3.788f);
         ZvukEfekatDuh.SetActive(false);
@@ -156,7 +163,7 @@ public class ZvuciUGameplayu : MonoBehaviour {
 
     IEnumerator PustiEfekatDeathKorutina()
     {
-        ZvukEfekatDeath.GetComponent<AudioSource>().volume = PlayerPrefs.GetFloat("music", 0.5f);
+        ZvukEfekatDeath.GetComponent<AudioSource>().volume = Jacina("music", "music");
         ZvukEfekatDeath.SetActive(true);
         yield return new WaitForSeconds(0.8f);
         ZvukEfekatDeath.SetActive(false);
@@ -170,7 +177,7 @@ public class ZvuciUGameplayu : MonoBehaviour {
 
     IEnumerator PustiEfekatCatchingKorutina()
     {
-        ZvukEfekatCatching.GetComponent<AudioSource>().volume = PlayerPrefs.GetFloat("music", 0.5f);
+        ZvukEfekatCatching.GetComponent<AudioSource>().volume = Jacina("music", "music");
         ZvukEfekatCatching.SetActive(true);
         // This sound is never switched off here; it stays active until prekiniSve deactivates it.
         yield return new WaitForSeconds(1.15f);
@@ -184,7 +191,7 @@ public class ZvuciUGameplayu : MonoBehaviour {
 
     IEnumerator PustiEfekatBombaKorutina()
     {
-        ZvukEfekatBomba.GetComponent<AudioSource>().volume = PlayerPrefs.GetFloat("music", 0.5f);
+        ZvukEfekatBomba.GetComponent<AudioSource>().volume = Jacina("music", "music");
         ZvukEfekatBomba.SetActive(true);
         yield return new WaitForSeconds(2.15f);
         ZvukEfekatBomba.SetActive(false);
@@ -200,7 +207,7 @@ public class ZvuciUGameplayu : MonoBehaviour {
 
     IEnumerator PustiEfekatGromKorutina()
     {
-        ZvukEfekatGrom.GetComponent<AudioSource>().volume = PlayerPrefs.GetFloat("music", 0.5f);
+        ZvukEfekatGrom.GetComponent<AudioSource>().volume = Jacina("music", "music");
         ZvukEfekatGrom.SetActive(true);
         yield return new WaitForSeconds(9);
         ZvukEfekatGrom.SetActive(false);
@@ -213,7 +220,7 @@ public class ZvuciUGameplayu : MonoBehaviour {
 
     IEnumerator PustiEfekatSatKorutina()
     {
-        ZvukEfekatSat.GetComponent<AudioSource>().volume = PlayerPrefs.GetFloat("music", 0.5f);
+        ZvukEfekatSat.GetComponent<AudioSource>().volume = Jacina("music", "music");
         ZvukEfekatSat.SetActive(true);
         yield return new WaitForSeconds(5);
         ZvukEfekatSat.SetActive(false);
@@ -226,7 +233,7 @@ public class ZvuciUGameplayu : MonoBehaviour {
 
     IEnumerator PustiEfekatWitchKorutina()
     {
-        ZvukEfekatWitch.GetComponent<AudioSource>().volume = PlayerPrefs.GetFloat("music", 0.5f);
+        ZvukEfekatWitch.GetComponent<AudioSource>().volume = Jacina("music", "music");
         ZvukEfekatWitch.SetActive(true);
         yield return new WaitForSeconds(5);
         ZvukEfekatWitch.SetActive(false);
@@ -244,7 +251,7 @@ public class ZvuciUGameplayu : MonoBehaviour {
     /// The theme stays active until ZaustaviGlavnaTema; the short wait only makes this a coroutine.
     /// </summary>
     IEnumerator PustiGlavnaTemaKorutina(){
-        ZvukEfekatGlavnaTema.GetComponent<AudioSource>().volume = PlayerPrefs.GetFloat("music", 0.5f);
+        ZvukEfekatGlavnaTema.GetComponent<AudioSource>().volume = Jacina("music", "music");
         ZvukEfekatGlavnaTema.SetActive(true);
         yield return new WaitForSeconds(0.01f);
     }
@@ -257,7 +264,7 @@ public class ZvuciUGameplayu : MonoBehaviour {
     void Start(){
         // Clicks use the "effects" volume while every other sound here uses "music"; both default
         // to 0.5.
-        ZvukEfekatKlik.GetComponent<AudioSource>().volume = PlayerPrefs.GetFloat("effects", 0.5f);
+        ZvukEfekatKlik.GetComponent<AudioSource>().volume = Jacina("effects", "zvuk");
         // Cached once, so buttons added to Dugmici after Start are never checked.
         brojdugmica = Dugmici.Length;
         StartCoroutine(CekajPrviPutZaSat());
@@ -286,8 +293,8 @@ public class ZvuciUGameplayu : MonoBehaviour {
     }
 
     /// <summary>
-    /// With true, the death sound is activated and the game over sound follows after 1 s; the ghost
-    /// sound is stopped only after that wait.
+    /// With true, the death sound is on for 1 s and the game over sound follows; the ghost sound is
+    /// stopped only after that wait.
     /// </summary>
     IEnumerator prekiniSve(bool daLiJeGameOver){
         ZvukEfekatZivot.SetActive(false);
@@ -295,6 +302,7 @@ public class ZvuciUGameplayu : MonoBehaviour {
         if(daLiJeGameOver == true){
             ZvukEfekatDeath.SetActive(true);
             yield return new WaitForSeconds(1f);
+            ZvukEfekatDeath.SetActive(false);
             StartCoroutine(PustiEfekatGameOverKorutina());
         }
         ZvukEfekatDuh.SetActive(false);

@@ -11,7 +11,8 @@ public class klikZvuci : MonoBehaviour {
     public Transform[] Dugmici;
 
     void Start(){
-        zvukzaklik.volume = PlayerPrefs.GetFloat("effects", 0.5f);
+        // 0 when the sound switch has stored "zvuk" as 0.
+        zvukzaklik.volume = PlayerPrefs.GetInt("zvuk", 1) == 0 ? 0f : PlayerPrefs.GetFloat("effects", 0.5f);
         // Counted once at start; later changes to Dugmici are ignored.
         brojdugmica = Dugmici.Length;
     }

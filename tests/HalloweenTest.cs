@@ -14,7 +14,10 @@ namespace Testovi
 		[Fact]
 		public void PrviStartUpisujePodrazumevanoJednomAMeniOtvaraSvojeEkrane()
 		{
-			var igra = Pokreni("halloween", "wait 0.1\nclick DugmeZvukIskljuci\n" + UIgru + "click pauza\nclick DugmeHome\nwait 0.1");
+			var igra = Pokreni("halloween", "wait 0.1\nclick DugmeZvukIskljuci\n" + UIgru);
+			Assert.Equal(0f, GameObject.Find("ZvukEfekatGlavnaTema").GetComponent<AudioSource>().volume);
+			igra.Izvrsi("click pauza\nclick DugmeHome\nwait 0.1");
+			Assert.Equal(0f, GameObject.Find("pozadinska").GetComponent<AudioSource>().volume);
 			Assert.Equal(1, PlayerPrefs.GetInt("prvi"));
 			Assert.Equal(1, PlayerPrefs.GetInt("tezina"));
 			Assert.Equal(0, PlayerPrefs.GetInt("zvuk"));
@@ -38,7 +41,7 @@ namespace Testovi
 		[Fact]
 		public void ZivotiIModoviCuvajuModIUcitavajuIgruAUcitavacSamoPrviPut()
 		{
-			var igra = Pokreni("halloween", "click DugmePlay\nclick halooweenMode");
+			var igra = Pokreni("halloween", "click DugmePlay\nclick halooweenMode\nwait 1\nkey Escape\nwait 3\nclick DugmePlay\nclick halooweenMode");
 			Assert.True(Aktivan("loader") && !Aktivan("podholder"));
 			igra.Izvrsi("wait 3.1");
 			Assert.Equal(1, Application.loadedLevel);
@@ -74,13 +77,18 @@ namespace Testovi
 			var igra = Pokreni("halloween", "wait 0.1\nclick DugmeSettings\ndown KrugSoundSlider\ndrag 1\nup\ndown KrugeffectsSlider\ndrag 1.5\nup\nclick StrelicaMode");
 			Assert.InRange(PlayerPrefs.GetFloat("music"), 0.7f, 0.8f);
 			Assert.InRange(PlayerPrefs.GetFloat("effects"), 0.8f, 0.9f);
+			igra.Izvrsi("down KrugSoundSlider\ndrag -8\nup");
+			Assert.InRange(PlayerPrefs.GetFloat("music"), 0f, 0.01f);
 			Assert.Equal(1, PlayerPrefs.GetInt("nastrelice"));
 			Assert.True(GameObject.Find("StrelicaMode").transform.FindChild("aktivno").gameObject.activeSelf);
 			igra.Izvrsi("click ugasi\n" + UIgru);
 			Assert.True(Aktivan("StrelicaLevo") && Aktivan("StrelicaDesno"));
 			float x = X("korpa");
-			igra.Izvrsi("touch StrelicaDesno 0.5");
+			igra.Izvrsi("touch StrelicaDesno 0.5\nwait 0.1");
 			Assert.True(X("korpa") > x + 3f);
+			x = X("korpa");
+			igra.Izvrsi("wait 1");
+			Assert.Equal(x, X("korpa"));
 			igra.Izvrsi("click pauza\nclick DugmeHome\nclick DugmeSettings\nclick TiltMode");
 			Assert.Equal(0, PlayerPrefs.GetInt("nastrelice"));
 			BezIzuzetaka(igra);
@@ -135,9 +143,13 @@ namespace Testovi
 			Transform stvorenja = GameObject.Find("HolderZaAktivnaStvorenja").transform;
 			Assert.True(Igraj(igra, 5f, dobro, () => stvorenja.childCount > 0 && stvorenja.GetChild(0).GetChild(0).position.y < 9f));
 			int poeni = int.Parse(Tekst("pozitivnipoenitext"));
-			igra.Izvrsi("click SlicicaZaBombu");
+			igra.Izvrsi("click SlicicaZaBombu\nwait 0.25");
 			Assert.Equal(0, stvorenja.childCount);
 			Assert.True(int.Parse(Tekst("pozitivnipoenitext")) > poeni);
+			AnimationState mahanje = GameObject.Find("korpa").GetComponent<Animation>()["Mahanje"];
+			Assert.True(mahanje.enabled);
+			igra.Izvrsi("wait 1");
+			Assert.False(mahanje.enabled);
 			Assert.True(Igraj(igra, 12f, dobro, () => Aktivan("ZvukEfekatLampa")));
 			Assert.True(Aktivan("slicicazap2(Clone)"));
 			string zivoti = Tekst("brojzivotatext");
@@ -209,6 +221,9 @@ namespace Testovi
 			igra.Izvrsi("click xcolider\nclick DugmeRestart\nwait 0.1");
 			Assert.False(Aktivan("HolderZaKraj"));
 			Assert.Equal("1", Tekst("brojzivotatext"));
+			Assert.True(Igraj(igra, 20f, Stvorenje, () => Aktivan("HolderZaKraj")));
+			igra.Izvrsi("tilt 0\nclick TempTekstZaUmroJe\nwait 0.1");
+			Assert.True(Igraj(igra, 20f, Slatkis, () => Tekst("pozitivnipoenitext") != "0"));
 			BezIzuzetaka(igra);
 		}
 
@@ -278,6 +293,10 @@ namespace Testovi
 			Assert.InRange(PlayerPrefs.GetFloat("music"), 0.72f, 0.74f);
 			Assert.InRange(PlayerPrefs.GetFloat("effects"), 0.24f, 0.26f);
 			Assert.Equal(PlayerPrefs.GetFloat("music"), GameObject.Find("ZvukEfekatGlavnaTema").GetComponent<AudioSource>().volume);
+			float x = X("KrugSoundSlider");
+			igra.Izvrsi("click ugasi\nclick DugmeSettings\ndown KrugeffectsSlider\ndrag -9\nup");
+			Assert.Equal(x, X("KrugSoundSlider"));
+			Assert.Equal(0f, PlayerPrefs.GetFloat("effects"));
 			BezIzuzetaka(igra);
 		}
 
