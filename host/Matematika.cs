@@ -209,7 +209,6 @@ namespace Domacin
 			zombi.tag = "zombi";
 			brainiacprati hod = zombi.AddComponent<brainiacprati>();
 			hod.health = zdravlje;
-			hod.range = 2f;
 			hod.partikli = partikli;
 			zombi.AddComponent<BoxCollider>().size = new Vector3(2f, 4f, 1f);
 			Scena.Klipovi(Scena.Objekat("telo", zombi), "deadlevo", 1f, "walk", 1f, "attack", 1f);

@@ -369,7 +369,7 @@ public class Generate : MonoBehaviour {
 			// Multiplication levels get a replacement when multiplication is off. It is addition
 			// up to 22 when subtraction is also off, otherwise subtraction or addition depending
 			// on the level.
-			if (nivo == 11 || nivo == 15 || nivo == 16 || nivo == 18 || nivo == 13 || nivo == 14) {
+			if (nivo == 11 || nivo == 15 || nivo == 16 || nivo == 18 || nivo == 13 || nivo == 14 || nivo == 20) {
 
 				if (nOduz == 0) {
 					koefzaoperaciju1 = 1; //sabiranje
@@ -643,6 +643,7 @@ public class Generate : MonoBehaviour {
 					//i animacija pomicanja
 					HolderZaTablu.GetComponent<Animation>().Play("nadole");
 					yield return new WaitForSeconds (HolderZaTablu.GetComponent<Animation>().clip.length);
+					vreme=Time.time;
 					
 					dozvola=true;
 			}
@@ -977,10 +978,9 @@ void Nivo25Plus()
 				} else {
 					koefzaoperaciju1 = UnityEngine.Random.Range (1, 3);
 
+					gornjagranica = gornjagran2 [7]; //oduzimanje do 27
+					donjagranica = donjagran2 [3];
 				}
-
-				gornjagranica = gornjagran2 [7]; //oduzimanje do 27
-				donjagranica = donjagran2 [3];
 			} 
 			//ako mnozenja NEMA, a deljenje je
 			else if (nMnoz == 0 && nDelj == 1) {
@@ -1294,9 +1294,9 @@ void ZaZvezdice()
 /// <summary>
 /// Going to the background pauses the game unless a menu or end screen is already open.
 /// </summary>
-void OnApplicationPause()
+void OnApplicationPause(bool pauza)
 {
-	if (!YouLost.activeSelf && !YouWon.activeSelf && !HolderPauza.activeSelf && !HolderQuit.activeSelf) 
+	if (pauza && !YouLost.activeSelf && !YouWon.activeSelf && !HolderPauza.activeSelf && !HolderQuit.activeSelf) 
 	{
 		Time.timeScale=0;
 		HolderPauza.SetActive(true);

@@ -81,6 +81,8 @@ public class SwipeSkripta : MonoBehaviour
 
             Ray ray = Camera.main.ScreenPointToRay(Input.mousePosition);
 
+            // A press off the levels remembers none.
+            broj = -1;
             if (Physics.Raycast(ray, out hitingObject))
             {
                 for (int i = 0; i < 30; i++)

@@ -20,7 +20,7 @@ public class brainiacprati : MonoBehaviour
     private float razdaljina = 1000f;
     private float BrzinaKretanja = 0.45f;
     // How close before attack begins.
-    public float range = -7.0f;
+    public float range = 7.0f;
     // Are we inflicting damage already?
     private bool inflicting;
     //Da nam predje u move kad smrt

@@ -107,7 +107,7 @@ namespace Testovi
 		public void ZombiKojiStigneDoIgracaNapadaVibriraIPosleSekundIPoIzgubljeno()
 		{
 			Igra igra = Nivo1();
-			igra.Izvrsi("wait 46.6");
+			igra.Izvrsi("wait 35.5");
 			Assert.DoesNotContain("vibrate", igra.Izlaz);
 			igra.Izvrsi("wait 0.15");
 			Assert.Single(igra.Izlaz, "vibrate");
@@ -172,6 +172,19 @@ namespace Testovi
 			proveri("Lenjir", new[] { 0.25f, 0f, 0.75f, 0.25f, 0.75f, 0f, 0.25f, 0.25f });
 			proveri("Sestar", new[] { 0.5f, 0f, 0.75f, 0f, 0.5f, 0.125f, 0.75f, 0.125f });
 			proveri("Gumica", new[] { 0f, 0.5f, 0.25f, 0.5f, 0f, 0.6f, 0.25f, 0.6f });
+		}
+
+		[Fact]
+		public void NivoOduzimanjaBezOduzimanjaIMnozenjaDajeZbirove()
+		{
+			Igra igra = Pomocno.Pokreni("matematika", "wait 0.1");
+			PlayerPrefs.SetInt("omogucen1", 20);
+			PlayerPrefs.SetInt("oduzimanje", 0);
+			PlayerPrefs.SetInt("mnozenje", 0);
+			igra.Izvrsi("click DugmePlay\nwait 0.1\ndown DugmeDesno\nwait 0.1\nup\nwait 1\nclick Nivo20\nwait 0.1");
+			Assert.Equal(20, PlayerPrefs.GetInt("nivo1"));
+			Assert.Equal("+", Pomocno.Tekst("jednacina").Split(' ')[1]);
+			Pomocno.BezIzuzetaka(igra);
 		}
 
 		[Fact]

@@ -72,6 +72,10 @@ namespace Testovi
 			igra.Izvrsi("swipe HolderNivoi -300 0.2\nwait 4");
 			Assert.Equal("S W I P E : Left", Pomocno.Tekst("tekst"));
 			Pomocno.BezIzuzetaka(igra);
+
+			// A drag that starts on a lock and ends on the first level opens nothing.
+			igra = Pomocno.Pokreni("matematika", "click DugmePlay\nwait 0.1\ndown Nivo2\ndrag -8\nup");
+			Assert.DoesNotContain("scene 1 loaded", igra.Izlaz);
 		}
 	}
 }
