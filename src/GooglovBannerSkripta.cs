@@ -19,7 +19,12 @@ public class GooglovBannerSkripta : MonoBehaviour {
 	{
 		s_Controller = this;
 		if (!inicijalizovao) {
+			#if UNITY_ANDROID
 			jo = new AndroidJavaObject("com.googlovbaner.plugin.playads");
+			#endif
+			#if UNITY_IPHONE
+			jo = new IPhoneObject();
+			#endif
 			inicijalizovao=true;
 		}
 		else

@@ -46,8 +46,9 @@ public class HowToSkripta : MonoBehaviour {
 		indeksHowTotable = 0;
 		updateujStanje();
         GlavnaPozadina.SetActive(false);
-		// Texture is created and discarded.
+		// Texture is created and destroyed at once.
 		Texture2D koma = new Texture2D(10, 10);
+		Destroy(koma);
 	}
 	
 	// Update is called once per frame

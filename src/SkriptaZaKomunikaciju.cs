@@ -2,6 +2,10 @@ using UnityEngine;
 
 public class SkriptaZaKomunikaciju : MonoBehaviour
 {
+	#if UNITY_IPHONE
+	IPhoneObject JÖ;
+	#endif
+
 	public SkriptaZaKomunikaciju() {}
 
 	void NemaKlip(int broj)
@@ -64,7 +68,7 @@ public class SkriptaZaKomunikaciju : MonoBehaviour
 		#endif
 		#if UNITY_IPHONE
 		JÖ = new IPhoneObject();
-		JÖ.Call("ObustaviReklameUEklipsu");
+		JÖ.Call("PotencijalniIzlaz");
 		#endif
 	}
 
@@ -304,7 +308,7 @@ public class SkriptaZaKomunikaciju : MonoBehaviour
 		#endif
 		#if UNITY_IPHONE
 		JÖ = new IPhoneObject();
-		JÖ.Call("LogujSeNaGoogle");
+		JÖ.Call("GoToPrivacy");
 		#endif
 	}
 }
