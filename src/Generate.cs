@@ -171,10 +171,10 @@ public class Generate : MonoBehaviour {
 		int[] gornjagran2 = new int[] {11, 13, 15, 17, 19, 22, 25, 27, 30, 35, 40} ;
 
 		int gornjaTmno = 12;
-		int donjaTmno = 15;
+		int gornjaTmnoPart = 15;
 		int indeksDonjaZbir = 0;
-		int indeksGornjaZbir = 1;
-		int indeksGornjaOduz = 2;
+		int donjaTmno1 = 1;
+		int donjaTmno2 = 2;
 		int donjaTmnoPart = 6;
 
 
@@ -233,7 +233,7 @@ public class Generate : MonoBehaviour {
 		else if (nivo == 11) {
 			potrebnotacnih = koefBrPotrebnihTacnihOdgovora2;
 			gornjagranica = gornjaTmno;
-			donjagranica = indeksGornjaZbir;
+			donjagranica = donjaTmno1;
 		}
 		else if (nivo == 12) {
 			potrebnotacnih = koefBrPotrebnihTacnihOdgovora2 + 4 * koefZaBrMnoz;
@@ -253,12 +253,12 @@ public class Generate : MonoBehaviour {
 		else if (nivo == 15) {
 			potrebnotacnih = koefBrPotrebnihTacnihOdgovora2 + koefZaBrMnoz;
 			gornjagranica = gornjaTmno;
-			donjagranica = indeksGornjaZbir;
+			donjagranica = donjaTmno1;
 		}
 		else if (nivo == 16) {
 			potrebnotacnih = koefBrPotrebnihTacnihOdgovora2 + 3 * koefZaBrMnoz;
 			gornjagranica = gornjaTmno;
-			donjagranica = indeksGornjaZbir;
+			donjagranica = donjaTmno1;
 		}
 		else if (nivo == 17) {
 			potrebnotacnih = koefBrPotrebnihTacnihOdgovora2 + 5 * koefZaBrMnoz;
@@ -268,7 +268,7 @@ public class Generate : MonoBehaviour {
 		else if (nivo == 18) {
 			potrebnotacnih = koefBrPotrebnihTacnihOdgovora2 + 4 * koefZaBrMnoz;
 			gornjagranica = gornjaTmno;
-			donjagranica = indeksGornjaOduz;
+			donjagranica = donjaTmno2;
 		}
 		else if (nivo == 19) {
 			potrebnotacnih = koefBrPotrebnihTacnihOdgovora2 + 3 * koefZaBrMnoz;
@@ -284,7 +284,7 @@ public class Generate : MonoBehaviour {
 		else if (nivo == 21) {
 			potrebnotacnih = koefBrPotrebnihTacnihOdgovora3;
 			gornjagranica = gornjaTmno;
-			donjagranica = indeksGornjaZbir;
+			donjagranica = donjaTmno1;
 		}
 		else if (nivo == 22) {
 			potrebnotacnih = koefBrPotrebnihTacnihOdgovora3 + 7 * koefZaBrDelj;
@@ -298,12 +298,12 @@ public class Generate : MonoBehaviour {
 		} else if (nivo == 24) {
 			potrebnotacnih = koefBrPotrebnihTacnihOdgovora3 + 6 * koefZaBrDelj;
 			gornjagranica = gornjaTmno;
-			donjagranica = indeksGornjaOduz;
+			donjagranica = donjaTmno2;
 		}
 		else if (nivo == 25) {
 			potrebnotacnih = koefBrPotrebnihTacnihOdgovora3 + 2 * koefZaBrDelj;
 			gornjagranica = gornjaTmno;
-			donjagranica = indeksGornjaOduz;
+			donjagranica = donjaTmno2;
 		}
 		else if (nivo == 26) {
 			potrebnotacnih = koefBrPotrebnihTacnihOdgovora3 + 10 * koefZaBrDelj;
@@ -313,12 +313,12 @@ public class Generate : MonoBehaviour {
 		else if (nivo == 27) {
 			potrebnotacnih = koefBrPotrebnihTacnihOdgovora3 + 8 * koefZaBrDelj;
 			gornjagranica = gornjaTmno;
-			donjagranica = indeksGornjaZbir;
+			donjagranica = donjaTmno1;
 		}
 		else if (nivo == 28) {
 			potrebnotacnih = koefBrPotrebnihTacnihOdgovora3 + 7 * koefZaBrDelj;
 			gornjagranica = gornjaTmno;
-			donjagranica = indeksGornjaZbir;
+			donjagranica = donjaTmno1;
 		}
 		else if (nivo == 29) {
 			potrebnotacnih = koefBrPotrebnihTacnihOdgovora3 + 6 * koefZaBrDelj;
@@ -403,7 +403,7 @@ public class Generate : MonoBehaviour {
 			else if (nivo == 13) {
 				koefzaoperaciju1 = 3; //mnozenje 
 				gornjagranica = gornjaTmno;
-				donjagranica = indeksGornjaZbir;
+				donjagranica = donjaTmno1;
 			}
 		}
 
@@ -413,7 +413,7 @@ public class Generate : MonoBehaviour {
 			if (nMnoz == 1) {
 			
 				koefzaoperaciju1 = 3; //MNOZI
-				gornjagranica = donjaTmno; //bez 15
+				gornjagranica = gornjaTmnoPart; //bez 15
 				donjagranica = donjaTmnoPart; //bez 6
 			}
 			else {
@@ -440,7 +440,7 @@ public class Generate : MonoBehaviour {
 			if (nMnoz == 1) {
 			
 				koefzaoperaciju1 = 3; //MNOZI
-				gornjagranica = donjaTmno; //bez 15
+				gornjagranica = gornjaTmnoPart; //bez 15
 				donjagranica = donjaTmnoPart; //bez 6
 			}
 			else {
@@ -702,8 +702,8 @@ public class Generate : MonoBehaviour {
 			// Division shows a product as the dividend, so the quotient is always a whole number.
 			// For example, 3 and 4 give "12 / 4" with answer 3. Zero operands were raised to 1
 			// first, so the divisor is never 0.
-			int vreme = prvi1 * drugi2;
-			prvi1 = vreme; //da bi tako i u sledecoj naredbi stampao
+			int pom = prvi1 * drugi2;
+			prvi1 = pom; //da bi tako i u sledecoj naredbi stampao
 		}
 
 		if (operacija1 == 3) {
@@ -914,13 +914,13 @@ void Nivo25Plus()
 		int[] donjagran2 = new int[] {0, 2, 4, 5, 6, 8, 10, 12} ;
 		int[] gornjagran2 = new int[] {11, 13, 15, 17, 19, 22, 25, 27, 30, 35, 40} ;
 
-		// These multiplication bounds differ from the ones in Start: products here come from
+		// These multiplication bounds differ from the ones in Start: factors here come from
 		// 6..13.
 		int gornjaTmno = 11;
-		int donjaTmno = 13;
+		int gornjaTmnoPart = 13;
 		int indeksDonjaZbir = 0;
-		int indeksGornjaZbir = 1;
-		int indeksGornjaOduz = 2;
+		int donjaTmno1 = 1;
+		int donjaTmno2 = 2;
 		int donjaTmnoPart = 6;
 
 		if (nivo == 26) {
@@ -962,7 +962,7 @@ void Nivo25Plus()
 					donjagranica = donjagran [6];
 				} else {
 					koefzaoperaciju1 = 3; //puta
-					gornjagranica = donjaTmno; //bez 13
+					gornjagranica = gornjaTmnoPart; //bez 13
 					donjagranica = donjaTmnoPart; //bez 6
 				}
 			}
@@ -993,7 +993,7 @@ void Nivo25Plus()
 					donjagranica = donjagran [6];
 				} else {
 					koefzaoperaciju1 = 4; //deljenje
-					gornjagranica = donjaTmno; //bez 13
+					gornjagranica = gornjaTmnoPart; //bez 13
 					donjagranica = donjaTmnoPart; //bez 6
 				}
 			}
@@ -1008,7 +1008,7 @@ void Nivo25Plus()
 					donjagranica = donjagran [6];
 				} else {
 					koefzaoperaciju1 = 3; //mnozenje
-					gornjagranica = donjaTmno; //bez 13
+					gornjagranica = gornjaTmnoPart; //bez 13
 					donjagranica = donjaTmnoPart; //bez 6
 				}
 			} else {
@@ -1018,11 +1018,11 @@ void Nivo25Plus()
 
 				if (randOper == 0) {
 					koefzaoperaciju1 = 3; //mnozenje
-					gornjagranica = donjaTmno; //bez 13
+					gornjagranica = gornjaTmnoPart; //bez 13
 					donjagranica = donjaTmnoPart; //bez 6
 				} else {
 					koefzaoperaciju1 = 4; //deljenje
-					gornjagranica = donjaTmno; //bez 13
+					gornjagranica = gornjaTmnoPart; //bez 13
 					donjagranica = donjaTmnoPart; //bez 6
 				}
 			}
@@ -1045,7 +1045,7 @@ void Nivo25Plus()
 
 				if (randOper == 0) {
 					koefzaoperaciju1 = 4; //deljenje
-					gornjagranica = donjaTmno; //bez 13
+					gornjagranica = gornjaTmnoPart; //bez 13
 					donjagranica = donjaTmnoPart; //bez 6
 				} else {
 					koefzaoperaciju1 = 1; //saberi
@@ -1062,7 +1062,7 @@ void Nivo25Plus()
 					donjagranica = donjagran [6];
 				} else {
 					koefzaoperaciju1 = 3; //puta
-					gornjagranica = donjaTmno; //bez 13
+					gornjagranica = gornjaTmnoPart; //bez 13
 					donjagranica = donjaTmnoPart; //bez 6
 				}
 			} else if (nOduz == 1 && nMnoz == 0 && nDelj == 0) {
@@ -1084,7 +1084,7 @@ void Nivo25Plus()
 
 				if (randOper == 0) {
 					koefzaoperaciju1 = 3; //puta
-					gornjagranica = donjaTmno; //bez 13
+					gornjagranica = gornjaTmnoPart; //bez 13
 					donjagranica = donjaTmnoPart; //bez 6
 				} else {
 					koefzaoperaciju1 = 2; //oduzmi
@@ -1097,11 +1097,11 @@ void Nivo25Plus()
 
 				if (randOper == 0) {
 					koefzaoperaciju1 = 3; //puta
-					gornjagranica = donjaTmno; //bez 13
+					gornjagranica = gornjaTmnoPart; //bez 13
 					donjagranica = donjaTmnoPart; //bez 6
 				} else {
 					koefzaoperaciju1 = 4; //deljeno
-					gornjagranica = donjaTmno; //bez 13
+					gornjagranica = gornjaTmnoPart; //bez 13
 					donjagranica = donjaTmnoPart; //bez 6
 				}
 			} else {
@@ -1111,7 +1111,7 @@ void Nivo25Plus()
 
 				if (randOper == 0) {
 					koefzaoperaciju1 = 4; //deljeno
-					gornjagranica = donjaTmno; //bez 13
+					gornjagranica = gornjaTmnoPart; //bez 13
 					donjagranica = donjaTmnoPart; //bez 6
 				} else {
 					koefzaoperaciju1 = 2; //oduzmi
@@ -1139,7 +1139,7 @@ void Nivo25Plus()
 
 				if (randOper == 0) {
 					koefzaoperaciju1 = 4; //deljenje
-					gornjagranica = donjaTmno; //bez 13
+					gornjagranica = gornjaTmnoPart; //bez 13
 					donjagranica = donjaTmnoPart; //bez 6
 				} else {
 					koefzaoperaciju1 = 1; //saberi
@@ -1156,7 +1156,7 @@ void Nivo25Plus()
 					donjagranica = donjagran [6];
 				} else {
 					koefzaoperaciju1 = 3; //puta
-					gornjagranica = donjaTmno; //bez 13
+					gornjagranica = gornjaTmnoPart; //bez 13
 					donjagranica = donjaTmnoPart; //bez 6
 				}
 			} else if (nOduz == 1 && nMnoz == 0 && nDelj == 0) {
@@ -1178,7 +1178,7 @@ void Nivo25Plus()
 
 				if (randOper == 0) {
 					koefzaoperaciju1 = 3; //puta
-					gornjagranica = donjaTmno; //bez 13
+					gornjagranica = gornjaTmnoPart; //bez 13
 					donjagranica = donjaTmnoPart; //bez 6
 				} else if (randOper == 1) {
 					koefzaoperaciju1 = 2; //oduzmi
@@ -1197,12 +1197,12 @@ void Nivo25Plus()
 
 				if (randOper == 0) {
 					koefzaoperaciju1 = 3; //puta
-					gornjagranica = donjaTmno; //bez 13
+					gornjagranica = gornjaTmnoPart; //bez 13
 					donjagranica = donjaTmnoPart; //bez 6
 				} 
 				else if (randOper == 1) {
 					koefzaoperaciju1 = 4; //deljeno
-					gornjagranica = donjaTmno; //bez 13
+					gornjagranica = gornjaTmnoPart; //bez 13
 					donjagranica = donjaTmnoPart; //bez 6
 				}
 				else {
@@ -1221,7 +1221,7 @@ void Nivo25Plus()
 				} 
 				else if (randOper == 1) {
 					koefzaoperaciju1 = 4; //deljeno
-					gornjagranica = donjaTmno; //bez 13
+					gornjagranica = gornjaTmnoPart; //bez 13
 					donjagranica = donjaTmnoPart; //bez 6
 				}
 				else {
@@ -1237,13 +1237,13 @@ void Nivo25Plus()
 
 				if (randOper == 0) {
 						koefzaoperaciju1 = 4; //deljeno
-						gornjagranica = donjaTmno; //bez 13
+						gornjagranica = gornjaTmnoPart; //bez 13
 						donjagranica = donjaTmnoPart; //bez 6
 
 				} 
 				else if (randOper == 1) {
 					koefzaoperaciju1 = 3; //puta
-					gornjagranica = donjaTmno; //bez 13
+					gornjagranica = gornjaTmnoPart; //bez 13
 					donjagranica = donjaTmnoPart; //bez 6
 				}
 				else if (randOper == 2){

@@ -324,9 +324,9 @@ public class Glavna : MonoBehaviour
 	/// Unity calls this with true when the app goes to background. The pause menu is raised then,
 	/// so play does not continue unseen.
 	/// </summary>
-	private void OnApplicationPause(bool onresume)
+	private void OnApplicationPause(bool pauza)
 	{
-		if (onresume)
+		if (pauza)
 		{
 			if (PozoviFunkcijuZaPauzu)
 			{
@@ -2297,8 +2297,8 @@ public class Glavna : MonoBehaviour
 					}
 					else
 					{
-						int pomRandomIzmedjuSveceIPita = UnityEngine.Random.Range(0,100);
-						if(pomRandomIzmedjuSveceIPita < 50){
+						int pomRandomIzmedjuBombeISvece = UnityEngine.Random.Range(0,100);
+						if(pomRandomIzmedjuBombeISvece < 50){
 							randomZaKonkretniElementKojiSePusta = 0;
 						}
 						else{

@@ -36,8 +36,8 @@ public class Kolizija : MonoBehaviour {
 			// is pulled back to x = 8.5 if it is still further out.
 			if (SkriptaZaZombije.zombiji[i].GetComponent<brainiacprati>().ziv == false){
 				int sledeciindeks = i+1;
-			int brojZombija = SkriptaZaZombije.zombiji.Length - 1;
-			if ((sledeciindeks <= brojZombija)){
+			int poslednjiindeks = SkriptaZaZombije.zombiji.Length - 1;
+			if ((sledeciindeks <= poslednjiindeks)){
 					if (SkriptaZaZombije.zombiji[sledeciindeks].transform.position.x > 8.5f){
 					// Example: next zombie at x = 11 gives a shift of 8.5 - 11 = -2.5, applied to
 					// the whole group.

@@ -6,7 +6,7 @@ public class MackaNaZidu : MonoBehaviour
 {
 	bool booleansad;
 
-	bool josjedanboolean = true;
+	bool zavrsenciklus = true;
 	// Use this for initialization
 	void Start () {
 		
@@ -40,16 +40,16 @@ public class MackaNaZidu : MonoBehaviour
 		}
 
 		booleansad = true;
-		josjedanboolean = true;
+		zavrsenciklus = true;
 	}
 
 	// Update is called once per frame
 	void Update () {
 		// The flag is cleared before starting and set again only when the coroutine ends, so only
 		// one cycle runs at a time.
-		if (josjedanboolean)
+		if (zavrsenciklus)
 		{
-			josjedanboolean = false;
+			zavrsenciklus = false;
 			StartCoroutine ("MunjeIGromovi");
 		}
 	}

@@ -7,7 +7,7 @@ public class MunjaSkripta : MonoBehaviour
 	public GameObject SvetloZaMunju;
 	bool booleansad;
 
-	bool josjedanboolean = true;
+	bool zavrsenciklus = true;
 	// Use this for initialization
 	void Start () {
 		
@@ -35,15 +35,15 @@ public class MunjaSkripta : MonoBehaviour
 		yield return new WaitForSeconds (4);
 		SvetloZaMunju.SetActive (false);
 		booleansad = true;
-		josjedanboolean = true;
+		zavrsenciklus = true;
 	}
 
 	// Update is called once per frame
 	void Update () {
 		// Cleared here and set again only at the end of the coroutine, so cycles never overlap.
-		if (josjedanboolean)
+		if (zavrsenciklus)
 		{
-			josjedanboolean = false;
+			zavrsenciklus = false;
 			StartCoroutine ("MunjeIGromovi");
 		}
 	}

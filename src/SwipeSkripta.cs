@@ -175,9 +175,9 @@ public class SwipeSkripta : MonoBehaviour
                         {
                             // Saves the 1-based level number under the current difficulty's key
                             // and loads scene 1, which reads that key to pick the wave.
-                            int omogucen = i + 1;
+                            int nivo = i + 1;
                             // tezinaStr stays empty when the difficulty is not 1, 2 or 3.
-                            PlayerPrefs.SetInt(tezinaStr, omogucen);
+                            PlayerPrefs.SetInt(tezinaStr, nivo);
                             Application.LoadLevel(1);
 
                         }
