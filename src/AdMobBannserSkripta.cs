@@ -5,8 +5,6 @@ using UnityEngine;
 /// </summary>
 public class AdMobBannserSkripta : MonoBehaviour
 {
-	public AdMobBannserSkripta() {}
-
 	void OnStart() {
 	}
 

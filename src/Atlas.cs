@@ -28,10 +28,8 @@ public class Atlas : MonoBehaviour
 		uvv4.x = kolona * (1.0f / Tiles);
 		uvv4.y = (red + visina) * (1.0f / Tiles);
 		
-		Mesh mesh = new Mesh();
-		MeshFilter filter = new MeshFilter();
-		filter = gameObject.GetComponent("MeshFilter") as MeshFilter;
-		mesh = filter.mesh;
+		MeshFilter filter = gameObject.GetComponent("MeshFilter") as MeshFilter;
+		Mesh mesh = filter.mesh;
 		// This order assumes the mesh vertices go bottom-left, bottom-right, top-left, top-right.
 		mesh.uv = new Vector2[]{uvv1, uvv2, uvv4, uvv3};
 		// The script removes itself once the UVs are set, so later changes to the fields have no

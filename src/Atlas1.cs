@@ -24,10 +24,8 @@ public class Atlas1 : MonoBehaviour
 		uvv4.x = kolona * (1.0f / Tiles);
 		uvv4.y = (red + visina) * (1.0f / Tiles);
 		
-		Mesh mesh = new Mesh();
-		MeshFilter filter = new MeshFilter();
-		filter = gameObject.GetComponent("MeshFilter") as MeshFilter;
-		mesh = filter.mesh;
+		MeshFilter filter = gameObject.GetComponent("MeshFilter") as MeshFilter;
+		Mesh mesh = filter.mesh;
 		// Corners are assigned in a different order from Atlas, which maps the tile rotated or
 		// mirrored on the same four-vertex mesh.
 		mesh.uv = new Vector2[]{uvv1, uvv3, uvv2, uvv4};

@@ -12,9 +12,6 @@ public class GooglovBannerSkripta : MonoBehaviour {
 	public static bool inicijalizovao=false;
 	private static GooglovBannerSkripta s_Controller = null;
 
-	public GooglovBannerSkripta() {
-	}
-
 	void Awake ()
 	{
 		s_Controller = this;

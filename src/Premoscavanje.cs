@@ -2,8 +2,6 @@ using UnityEngine;
 
 public class Premoscavanje : MonoBehaviour 
 {
-	public Premoscavanje() {}
-
 	/// <summary>
 	/// Whenever this object is enabled, its first child is turned back on if it was inactive.
 	/// </summary>

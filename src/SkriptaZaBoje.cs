@@ -22,12 +22,10 @@ public class SkriptaZaBoje : MonoBehaviour {
         velicinaX = velicinaX /velicinaslike ;
         velicinaY = velicinaY /velicinaslike ;
 
-        Mesh mesh = new Mesh();
-        MeshFilter filter = new MeshFilter();
-        filter = (MeshFilter)gameObject.GetComponent("MeshFilter");
+        MeshFilter filter = (MeshFilter)gameObject.GetComponent("MeshFilter");
         // Reading .mesh gives this object its own mesh copy, so other users of the shared mesh
         // keep their UVs.
-        mesh = filter.mesh;
+        Mesh mesh = filter.mesh;
         
 
        Vector2 donjiLevi = new Vector2(pocetnaX,pocetnaY);

@@ -23,10 +23,8 @@ public class SkriptaZaBoje1 : MonoBehaviour {
         velicinaX = velicinaX /velicinaslike ;
         velicinaY = velicinaY /velicinaslike ;
 
-        Mesh mesh = new Mesh();
-        MeshFilter filter = new MeshFilter();
-        filter = (MeshFilter)gameObject.GetComponent("MeshFilter");
-        mesh = filter.mesh;
+        MeshFilter filter = (MeshFilter)gameObject.GetComponent("MeshFilter");
+        Mesh mesh = filter.mesh;
         
 
        Vector2 donjiLevi = new Vector2(pocetnaX,pocetnaY);

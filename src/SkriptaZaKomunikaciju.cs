@@ -6,8 +6,6 @@ public class SkriptaZaKomunikaciju : MonoBehaviour
 	IPhoneObject JÖ;
 	#endif
 
-	public SkriptaZaKomunikaciju() {}
-
 	void NemaKlip(int broj)
 	{
 	}

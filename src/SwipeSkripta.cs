@@ -360,7 +360,7 @@ public class SwipeSkripta : MonoBehaviour
         {
             Katanci[i].SetActive(false);
             Zvezdice[i].SetActive(true);
-            zvezdice[i] = PlayerPrefs.GetInt("zvezdica" + tezina.ToString() + ((int)(i + 1)).ToString(), 0);
+            zvezdice[i] = PlayerPrefs.GetInt("zvezdica" + tezina.ToString() + (i + 1).ToString(), 0);
             // The star count must be 3 or less, because Zvezdice has exactly three children per
             // level.
             for (int j = 0; j < zvezdice[i]; j++)
