@@ -73,16 +73,16 @@ public class Glavna : MonoBehaviour
 	private int negativniPoeni = 0;
 	
 	/// VEKTOR NA KOJI SE SKLANJAJU ELEMENTI KOJI VISE NISU U IGRI
+	/// <summary>
+	/// Parking spot far outside the view. Pooled items, point popups and the heart popup are moved
+	/// here when they leave play.
+	/// </summary>
 	private Vector3 vektor200 = new Vector3(200, 200, 200);
 	
 	// bool da li je korisnik jos uvek ziv ili mrtav
 	// ako je mrtav, korpa se vise ne pomera
 	private bool booleanZivIliMrtav = true;
 	
-	/// <summary>
-	/// Parking spot far outside the view. Pooled items, point popups and the heart popup are moved
-	/// here when they leave play.
-	/// </summary>
 	private float sirinaKorpePolovina;
 	
 	// PAUZA - HOLDER KOJI SE AKTIVIRA AKO JE PRITISNUT KEYCODE.ESCAPE ILI DUGME ZA PAUZU

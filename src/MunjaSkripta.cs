@@ -18,7 +18,7 @@ public class MunjaSkripta : MonoBehaviour
 	}
 
 	/// <summary>
-	/// Every 30 seconds the light plays its animation, the thunder sound follows one second later,
+	/// After 30 seconds the light plays its animation, the thunder sound follows one second later,
 	/// and the light turns off four seconds after that.
 	/// </summary>
 	IEnumerator MunjeIGromovi()

@@ -1,7 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// Pause screen; enabling it freezes the game and every exit path restores timeScale to 1.
+/// Pause screen; enabling it freezes the game and every exit path but Quit restores timeScale to 1.
 /// </summary>
 public class Pauza : MonoBehaviour {
 	public Transform DugmeResume;

@@ -30,7 +30,7 @@ public class SkriptaPrvaScena : MonoBehaviour {
 		public Color Belaboja = new Color (1f, 1f, 1f);
 		// Use this for initialization
 		void Start () {
-				// Badge is shown unless the stored sign-in flag is exactly 1.
+				// Badge is shown only when the stored sign-in flag is 0.
 				if (PlayerPrefs.GetInt ("logovannagoogle",0) == 0) {
 						googleZnak.SetActive (true);
 				} else {

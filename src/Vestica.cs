@@ -49,8 +49,8 @@ public class Vestica : MonoBehaviour
             // The step is per frame, not scaled by deltaTime, so speed depends on frame rate.
             korak = 0.08f * koeficijentvremena;
 	
-            // Turns within 1 unit of the edge; the right pass only begins on the next frame after
-            // a left turn.
+            // Turns within 1 unit of the edge; the left pass only begins on the next frame after
+            // the right-edge turn.
             if (gameObject.transform.position.x - pozicijaXL > 1 &&okrenutaLevo == true )
             {
                 gameObject.transform.position = Vector3.MoveTowards(gameObject.transform.position, 

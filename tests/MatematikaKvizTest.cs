@@ -7,7 +7,7 @@ using Xunit;
 
 namespace Testovi
 {
-	/// <summary>The math quiz's round (jobs 13 to 17), played from the first screen, and the rules they rest on.</summary>
+	/// <summary>The math quiz's round played from the first screen, and the rules they rest on.</summary>
 	public class MatematikaKvizTest
 	{
 		/// <summary>Level 1 of difficulty 1, reached from the first screen; prefs are set once the menu has written its defaults.</summary>

@@ -5,7 +5,7 @@ using Xunit;
 
 namespace Testovi
 {
-	/// <summary>The math quiz's menu: the sound toggles and the level picker (job 12), and the way from the first screen into a round.</summary>
+	/// <summary>The math quiz's menu: the sound toggles and the level picker, and the way from the first screen into a round.</summary>
 	public class MatematikaMeniTest
 	{
 		static bool Zakljucan(int nivo) { return GameObject.Find("Nivo" + nivo).transform.FindChild("Katanac").gameObject.activeSelf; }
